@@ -1,0 +1,19 @@
+using UnityEngine;
+
+[CreateAssetMenu(fileName = "新物品", menuName = "菜单/新物品")]
+public class 英雄信息 : ScriptableObject
+{
+    public Sprite 英雄精灵;//英雄精灵
+    public int id;
+    public string 英雄名字;
+    public float 攻击力;
+    public float 生命值;
+    public float 移速;
+    public float 攻速;
+    public float 攻击范围;
+    public string 技能类别描述;
+    public string 品质;
+    public float 售价;
+    public float 消耗;
+    public float 生命偷取;//生命偷取
+}

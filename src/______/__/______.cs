@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class 分解发牌按钮 : MonoBehaviour
+{
+    
+}
