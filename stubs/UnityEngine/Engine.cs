@@ -13,6 +13,9 @@ namespace UnityEngine
     public static class Engine
     {
         internal static List<GameObject> roots = new List<GameObject>();
+        internal static int version;
+        static int listedVersion = -1;
+        static List<GameObject> depthFirst, breadthFirst_, listedRoots;
         internal static readonly List<Object> pendingDestroy = new List<Object>();
         static readonly List<MonoBehaviour> pendingStart = new List<MonoBehaviour>();
         static List<MonoBehaviour> deferredAwake;
@@ -56,6 +59,7 @@ namespace UnityEngine
             GameObject prefab = null;
             Build(() => prefab = build());
             roots.Remove(prefab);
+            version++;
             return prefab;
         }
 
@@ -109,13 +113,18 @@ namespace UnityEngine
             Input.Clear();
         }
 
-        /// <summary>Every object of the scene in hierarchy order (depth first), or roots first then their children.</summary>
-        public static IEnumerable<GameObject> SceneObjects(bool breadthFirst)
+        // Every object of the scene in hierarchy order (depth first), or roots first then their children; listed again after each change.
+        public static IReadOnlyList<GameObject> SceneObjects(bool breadthFirst)
         {
-            if (!breadthFirst) return roots.ToList().SelectMany(r => r.transform.SelfAndDescendants(true)).Select(t => t.gameObject);
-            var all = new List<GameObject>(roots);
-            for (int i = 0; i < all.Count; i++) all.AddRange(all[i].transform.children.Select(c => c.gameObject));
-            return all;
+            if (listedVersion != version || roots != listedRoots)
+            {
+                depthFirst = roots.SelectMany(r => r.transform.SelfAndDescendants(true)).Select(t => t.gameObject).ToList();
+                breadthFirst_ = new List<GameObject>(roots);
+                for (int i = 0; i < breadthFirst_.Count; i++) breadthFirst_.AddRange(breadthFirst_[i].transform.children.Select(c => c.gameObject));
+                listedVersion = version;
+                listedRoots = roots;
+            }
+            return breadthFirst ? breadthFirst_ : depthFirst;
         }
 
         static List<MonoBehaviour> Behaviours() => SceneObjects(false).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
@@ -200,6 +209,7 @@ namespace UnityEngine
                 foreach (var m in tree.SelectMany(t => t.gameObject.components.OfType<MonoBehaviour>()).Where(m => m.awoken).ToList())
                     Send(m, "OnDestroy");
                 if (go.transform.parent is null) roots.Remove(go); else go.transform.parent.children.Remove(go.transform);
+                version++;
                 foreach (var t in tree)
                 {
                     t.gameObject.destroyed = true;

@@ -69,6 +69,7 @@ namespace UnityEngine
             transform.gameObject = this;
             this.components.Add(transform);
             Engine.roots.Add(this);
+            Engine.version++;
             foreach (var t in components.Where(t => t != typeof(RectTransform))) AddComponent(t);
         }
 
@@ -163,6 +164,7 @@ namespace UnityEngine
             parentTransform = newParent;
             if (newParent is null) Engine.roots.Add(gameObject); else newParent.children.Add(this);
             position = world;
+            Engine.version++;
         }
 
         public int childCount => children.Count;
@@ -183,6 +185,7 @@ namespace UnityEngine
 
         public void SetSiblingIndex(int index)
         {
+            Engine.version++;
             if (parentTransform is null)
             {
                 Engine.roots.Remove(gameObject);

@@ -125,7 +125,8 @@ namespace UnityEngine
                     if ((a is Collider2D) != (b is Collider2D) || a.gameObject == b.gameObject || !(a.isTrigger || b.isTrigger)) continue;
                     if (Overlap(a, b)) now.Add(a.id < b.id ? (a, b) : (b, a));
                 }
-            var ended = pairs.Where(p => !now.Contains(p)).ToList();
+            var overlapping = new HashSet<(Collider, Collider)>(now);
+            var ended = pairs.Where(p => !overlapping.Contains(p)).ToList();
             foreach (var (a, b) in ended)
             {
                 pairs.Remove((a, b));
