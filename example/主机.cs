@@ -22,6 +22,7 @@ public class 主机
         Engine.SceneLoaded = name => 输出.WriteLine("scene: " + name);
         场景.注册();
         Engine.LoadScene("SampleScene");
+        Engine.Frame();
         报告文本();
     }
 
@@ -127,7 +128,7 @@ public class 主机
         catch (Exception e) { Engine.LogException(e is System.Reflection.TargetInvocationException ? e.InnerException : e); }
     }
 
-    static GameObject 找(string path) => 全部(path).FirstOrDefault();
+    public static GameObject 找(string path) => 全部(path).FirstOrDefault();
 
     // A path from a root, or from any object of that name; inactive objects too.
     static IEnumerable<GameObject> 全部(string path)
@@ -142,7 +143,7 @@ public class 主机
 
     static string 描述(GameObject g)
     {
-        var s = 路径(g) + ": active=" + g.activeInHierarchy + " position=" + g.transform.position;
+        var s = 路径(g) + ": active=" + g.activeInHierarchy + (g.tag == "Untagged" ? "" : " tag=" + g.tag) + " position=" + g.transform.position;
         foreach (var c in g.GetComponents<Component>())
             s += c switch
             {
