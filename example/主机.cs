@@ -149,6 +149,7 @@ public class 主机
             {
                 Text t => " text=" + t.text,
                 Image i => " sprite=" + (i.sprite == null ? "none" : i.sprite.name) + " color=" + i.color,
+                SpriteRenderer r => " sprite=" + r.sprite?.name,
                 Slider sl => " value=" + sl.value + "/" + sl.maxValue,
                 CanvasGroup cg => " alpha=" + cg.alpha,
                 ScrollRect sr => " scroll=" + sr.horizontalNormalizedPosition,

@@ -116,7 +116,7 @@ public class 大地图测试
         Assert.Equal(new[] { "Image2" }, g.子物体("gezi1"));
         Assert.Equal(new[] { "Image4" }, g.子物体("gezi4"));
         g.输入("hover Image5/Image");
-        Assert.Equal("英雄招募消耗：2\n名字：翠林德鲁伊\n攻击力：65\n攻击间隔：1.3\n移动速度：2.0\n攻击范围：2.5\n生命值：865\n售价：50\n品质：普通\n技能名称：己方加招募值1.5\n生命偷取：0.1\n护甲：6",
+        Assert.Equal("英雄招募消耗：2\n名字：翠林德鲁伊\n攻击力：105\n攻击间隔：1.3\n移动速度：2.0\n攻击范围：2.5\n生命值：1065\n售价：50\n品质：普通\n技能名称：己方加招募值1.5\n生命偷取：0.1\n护甲：6",
             g.文本("Canvas/Panel背包/属性背景/属性信息提示文本"));
     }
 
@@ -176,19 +176,19 @@ public class 大地图测试
         using var g = new 游戏();
         g.输入("hover Image0/Image", "press Canvas/出售卡牌 打开出售面板", "press Canvas/出售卡牌 出售卡牌按钮");
         g.输入("hover Image1/Image", "press Canvas/技能加点 打开英雄技能加点面板", "wait 1");
-        Assert.Equal("67", g.文本("Canvas/英雄技能加点面板/攻击力"));
+        Assert.Equal("107", g.文本("Canvas/英雄技能加点面板/攻击力"));
         Assert.Equal("技能点：20", g.文本("Canvas/英雄技能加点面板/技能点"));
         g.输入("press Canvas/英雄技能加点面板 攻击力按钮加点", "press Canvas/英雄技能加点面板 按钮取消");
-        Assert.Equal("67", g.文本("Canvas/英雄技能加点面板/攻击力"));
+        Assert.Equal("107", g.文本("Canvas/英雄技能加点面板/攻击力"));
         Assert.Equal("技能点：20", g.文本("Canvas/英雄技能加点面板/技能点"));
         g.输入("press Canvas/英雄技能加点面板 攻击力按钮加点", "press Canvas/英雄技能加点面板 按钮确定");
-        Assert.Equal("67.48", g.文本("Canvas/英雄技能加点面板/攻击力"));
+        Assert.Equal("107.48", g.文本("Canvas/英雄技能加点面板/攻击力"));
         Assert.Equal("技能点：10", g.文本("Canvas/英雄技能加点面板/技能点"));
         g.输入("press Canvas/英雄技能加点面板 生命值按钮加点", "press Canvas/英雄技能加点面板 生命值按钮加点", "press Canvas/英雄技能加点面板 按钮关闭");
         Assert.False(g.显示中("Canvas/英雄技能加点面板"));
         g.输入("hover Image1/Image");
-        Assert.Contains("攻击力：67.48", g.文本("Canvas/Panel背包/属性背景/属性信息提示文本"));
-        Assert.Contains("生命值：665", g.文本("Canvas/Panel背包/属性背景/属性信息提示文本"));
+        Assert.Contains("攻击力：107.48", g.文本("Canvas/Panel背包/属性背景/属性信息提示文本"));
+        Assert.Contains("生命值：865", g.文本("Canvas/Panel背包/属性背景/属性信息提示文本"));
     }
 
     [Fact]

@@ -86,14 +86,16 @@ public class 游戏 : IDisposable
         return 输入("press Player E按钮", "press Canvas/UI按钮 进入交战界面", "wait 1");
     }
 
-    // Plays as a player would: every two seconds chooses the first card in hand and places it, lane by lane.
-    public bool 打到结束(int 回合上限 = 80, bool 回合制 = false)
+    // Plays as a player would: every six seconds chooses the first card in hand and places it on the first
+    // lane whose enemy tower still stands, until the battle ends.
+    public bool 打到结束(int 回合上限 = 60, bool 回合制 = false)
     {
         for (int r = 0; r < 回合上限; r++)
         {
-            输入("wait 100", "key 1", "tap -15 " + (10 - 10 * (r % 3)));
-            if (回合制) 输入("press Canvas/UI按钮 时间恢复");
             if (显示中("Canvas/失败胜利结算面板")) return true;
+            int 路 = Enumerable.Range(1, 3).First(n => 显示("敌塔" + n).Length > 0);
+            输入("wait 300", "key 1", "tap -5 " + (20 - 10 * 路));
+            if (回合制) 输入("press Canvas/UI按钮 时间恢复");
         }
         return false;
     }

@@ -91,11 +91,8 @@ namespace UnityEngine
                     Send(m, "Start");
                 }
             }
-            if (Time.timeScale > 0)
-            {
-                foreach (var m in Running_()) Send(m, "FixedUpdate");
-                Physics.Step();
-            }
+            foreach (var m in Running_()) Send(m, "FixedUpdate");
+            Physics.Step();
             foreach (var m in Running_()) Send(m, "Update");
             foreach (var agent in SceneObjects(false).SelectMany(g => g.components.OfType<NavMeshAgent>()).ToList())
                 if (agent.enabled && agent.gameObject.activeInHierarchy && !agent.destroyed) agent.Step();
@@ -113,7 +110,8 @@ namespace UnityEngine
             Input.Clear();
         }
 
-        // Every object of the scene in hierarchy order (depth first), or roots first then their children; listed again after each change.
+        // Every object of the scene in hierarchy order (depth first), or roots first then their children; listed again after
+        // each change of the hierarchy or of an object's components.
         public static IReadOnlyList<GameObject> SceneObjects(bool breadthFirst)
         {
             if (listedVersion != version || roots != listedRoots)
@@ -127,7 +125,15 @@ namespace UnityEngine
             return breadthFirst ? breadthFirst_ : depthFirst;
         }
 
-        static List<MonoBehaviour> Behaviours() => SceneObjects(false).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+        static int behavioursVersion = -1;
+        static List<MonoBehaviour> behaviours;
+        static List<MonoBehaviour> Behaviours()
+        {
+            SceneObjects(false);
+            if (behavioursVersion != listedVersion) behaviours = depthFirst.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+            behavioursVersion = listedVersion;
+            return behaviours;
+        }
 
         static IEnumerable<MonoBehaviour> Running_() =>
             Behaviours().Where(m => m.started).Where(m => !m.destroyed && m.enabled && m.gameObject.activeInHierarchy);
@@ -221,6 +227,7 @@ namespace UnityEngine
                 if (c is MonoBehaviour m && m.awoken) Send(m, "OnDestroy");
                 c.destroyed = true;
                 c.gameObject.components.Remove(c);
+                version++;
             }
             else o.destroyed = true;
         }
@@ -262,6 +269,7 @@ namespace UnityEngine
                 var added = (Component)Activator.CreateInstance(c.GetType(), true);
                 added.gameObject = to;
                 to.components.Add(added);
+                version++;
                 map[c] = added;
                 if (added is MonoBehaviour m) Awaken(m);
             }

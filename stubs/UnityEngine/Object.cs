@@ -91,6 +91,7 @@ namespace UnityEngine
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
             components.Add(c);
+            Engine.version++;
             if (c is MonoBehaviour m) Engine.Awaken(m);
             return c;
         }
