@@ -13,16 +13,21 @@ public class 主机
 {
     readonly TextWriter 输出;
     readonly Dictionary<Text, string> 已显示 = new Dictionary<Text, string>();
+    bool 新场景;
 
     public 主机(TextWriter 输出)
     {
         this.输出 = 输出;
         Engine.Reset();
         Engine.Log = 输出.WriteLine;
-        Engine.SceneLoaded = name => 输出.WriteLine("scene: " + name);
+        Engine.SceneLoaded = name =>
+        {
+            输出.WriteLine("scene: " + name);
+            新场景 = true;
+        };
         场景.注册();
         Engine.LoadScene("SampleScene");
-        Engine.Frame();
+        开场();
         报告文本();
     }
 
@@ -80,7 +85,18 @@ public class 主机
                 输出.WriteLine("unknown command: " + args[0]);
                 break;
         }
+        开场();
         报告文本();
+    }
+
+    // A scene just loaded gets its first frame (its Starts), as the player sees it.
+    void 开场()
+    {
+        while (新场景 && Engine.Running)
+        {
+            新场景 = false;
+            Engine.Frame();
+        }
     }
 
     // A UI button: the public method on the object's component that has it.

@@ -24,7 +24,7 @@ public class 战斗测试
         using var g = 新战斗(57, "女NPC1(Clone)", 0);
         Assert.True(g.打到结束());
         Assert.True(g.显示中("Canvas/失败胜利结算面板/胜利"));
-        g.输入("press Canvas/UI按钮 退出遗迹", "wait 1");
+        g.输入("press Canvas/UI按钮 退出遗迹");
         Assert.Equal("当前等级：2当前经验值：130/240", g.文本("Canvas/经验值"));
         Assert.Equal(130, g.数值("Canvas/经验值条"));
         Assert.Equal(new[] { "14.6", "0.56", "20.6" }, new[] { "抽卡间隔数值", "招募值增长速度数值", "每回合法力" }.Select(t => g.文本("Canvas/" + t)));
@@ -190,13 +190,13 @@ public class 战斗测试
             Assert.Matches("^(普通|稀有|史诗|传说)$", g.文本("Canvas/失败胜利结算面板/胜利/品质提示"));
             var 技能点 = Regex.Match(g.文本("Canvas/失败胜利结算面板/胜利/技能点奖励品质提示文本"), @"^获取技能点数:(\d+)获取技能点评价(普通|稀有|史诗|传说)$").Groups[1].Value;
             Assert.Contains(技能点, new[] { "1", "2", "3", "4" });
-            g.输入("press Canvas/UI按钮 退出遗迹", "wait 1");
+            g.输入("press Canvas/UI按钮 退出遗迹");
             Assert.Contains("sprite=HERO (" + 奖励 + ")", g.显示("Image18/Image")[0]);
             Assert.Equal("技能点：" + 技能点, g.输入("press Canvas/出售卡牌 打开出售面板").Trim().Split('\n').Last().Split(" = ").Last());
         }
         using (var g = 新战斗())
         {
-            g.输入("press Canvas/UI按钮 退出遗迹", "wait 1");
+            g.输入("press Canvas/UI按钮 退出遗迹");
             Assert.Empty(g.显示("Image18"));
         }
     }

@@ -83,7 +83,7 @@ public class 游戏 : IDisposable
         组卡组();
         var p = 位置(npc, 第几个);
         走到(p.x, p.y);
-        return 输入("press Player E按钮", "press Canvas/UI按钮 进入交战界面", "wait 1");
+        return 输入("press Player E按钮", "press Canvas/UI按钮 进入交战界面");
     }
 
     // Plays as a player would: every six seconds chooses the first card in hand and places it on the first

@@ -145,7 +145,7 @@ namespace UnityEngine
         {
             if (to.destroyed || !to.gameObject.activeInHierarchy) return;
             if (to is Collider2D) message += "2D";
-            foreach (var m in to.gameObject.components.OfType<MonoBehaviour>().Where(m => m.awoken).ToList())
+            foreach (var m in to.gameObject.components.OfType<MonoBehaviour>().Where(m => m.awoken && m.enabled).ToList())
                 Engine.Send(m, message, other);
         }
     }
