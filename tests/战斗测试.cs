@@ -133,22 +133,28 @@ public class 战斗测试
     }
 
     [Fact]
-    public void 英雄走向敌塔射击_敌人黄血条_塔打进入范围的英雄_死者移除并记功()
+    public void 英雄走向敌塔射击_塔打进入范围的英雄_敌人黄血条_死者移除并记功()
     {
         using var g = 新战斗();
-        var 手牌 = g.子物体("Canvas/手牌");
-        g.输入("wait 500", "key 1", "tap -15 10", "wait 1");
-        float x0 = g.位置(手牌[0] + "(Clone)").x;
-        g.输入("wait 300");
-        Assert.True(g.位置(手牌[0] + "(Clone)").x > x0 + 5);
-        string 日志 = g.输入("wait 2000");
+        var 英雄名 = g.子物体("Canvas/手牌")[0] + "(Clone)";
+        g.输入("wait 300", "key 1", "tap -15 10", "wait 1");
+        float x0 = g.位置(英雄名).x;
+        g.输入("wait 300", "key 1", "tap -15 10");
+        Assert.Contains("tag=战斗区域1英雄", g.显示(英雄名)[0]);
+        Assert.True(g.位置(英雄名).x > x0 + 10);
+        g.输入("wait 300", "key 1", "tap -15 10");
         Assert.InRange(g.数值("敌塔1/Canvas/生命值"), 0, 1799);
-        Assert.InRange(g.数值("塔1/Canvas/生命值"), 0, 1799);
-        Assert.Contains("成功进入对方死亡击杀名单", 日志);
-        Assert.Empty(英雄(g, "战斗区域1英雄"));
-        var 敌人 = Regex.Match(英雄(g, "敌方战斗区域1英雄")[0], @"^(\S+): ").Groups[1].Value;
-        Assert.Contains(g.显示(敌人 + "/Canvas/生命值/Fill"), l => l.Contains("color=RGBA(1, 0.92, 0.016, 1)"));
-        Assert.Contains(g.显示(敌人 + "/Canvas/生命值"), l => !Regex.IsMatch(l, @"value=(\d+)/\1$"));
+        Assert.InRange(g.数值(英雄名 + "/Canvas/生命值"), 0, 主机.找(英雄名 + "/Canvas/生命值").GetComponent<UnityEngine.UI.Slider>().maxValue - 1);
+        bool 黄血条 = false;
+        for (int r = 0; r < 6; r++)
+        {
+            g.输入("wait 300", "key 1", "tap -15 10");
+            foreach (var 敌人 in 英雄(g, "敌方战斗区域"))
+                黄血条 |= g.显示(Regex.Match(敌人, @"^(\S+): ").Groups[1].Value + "/Canvas/生命值/Fill").Any(l => l.Contains("color=RGBA(1, 0.92, 0.016, 1)"));
+        }
+        Assert.True(黄血条);
+        Assert.Empty(g.显示("敌塔1"));
+        Assert.Contains("成功进入对方死亡击杀名单", g.全部输出);
     }
 
     [Fact]

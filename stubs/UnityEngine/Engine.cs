@@ -94,8 +94,9 @@ namespace UnityEngine
             foreach (var m in Running_()) Send(m, "FixedUpdate");
             Physics.Step();
             foreach (var m in Running_()) Send(m, "Update");
-            foreach (var agent in SceneObjects(false).SelectMany(g => g.components.OfType<NavMeshAgent>()).ToList())
-                if (agent.enabled && agent.gameObject.activeInHierarchy && !agent.destroyed) agent.Step();
+            var agents = SceneObjects(false).SelectMany(g => g.components.OfType<NavMeshAgent>()).ToList();
+            foreach (var agent in agents)
+                if (agent.enabled && agent.gameObject.activeInHierarchy && !agent.destroyed) agent.Step(agents);
             foreach (var o in pendingDestroy.ToList())
             {
                 pendingDestroy.Remove(o);

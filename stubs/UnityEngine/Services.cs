@@ -171,19 +171,30 @@ namespace UnityEngine
 
 namespace UnityEngine.AI
 {
-    // Moves its object straight toward the destination at speed units a second while enabled.
+    // Moves its object straight toward the destination at speed units a second while enabled; like Unity's
+    // agents it does not walk into another agent (their radii keep them apart).
     public class NavMeshAgent : Behaviour
     {
         Vector3? destination;
         public float speed { get; set; } = 3.5f;
+        public float radius { get; set; } = 0.5f;
         public bool updateUpAxis { get; set; } = true;
         public bool updateRotation { get; set; } = true;
         public bool SetDestination(Vector3 target) { destination = target; return true; }
         public bool Warp(Vector3 newPosition) { transform.position = newPosition; return true; }
 
-        internal void Step()
+        internal void Step(List<NavMeshAgent> agents)
         {
-            if (destination is Vector3 d) transform.position = Vector3.MoveTowards(transform.position, d, speed * Time.deltaTime);
+            if (destination is not Vector3 d) return;
+            var next = Vector3.MoveTowards(transform.position, d, speed * Time.deltaTime);
+            foreach (var other in agents)
+            {
+                if (other == this || !other.enabled || !other.gameObject.activeInHierarchy) continue;
+                var at = other.transform.position;
+                float gap = Vector3.Distance(next, at);
+                if (gap < radius + other.radius && gap < Vector3.Distance(transform.position, at)) return;
+            }
+            transform.position = next;
         }
     }
 }
