@@ -230,4 +230,16 @@ public class 战斗测试
         Assert.Equal(0, Time.timeScale);
         Assert.True(g.显示中("Canvas/回合UI"));
     }
+
+    [Fact]
+    public void 胜利的技能点加到已存的技能点上()
+    {
+        using var g = new 游戏(2);
+        g.输入("hover Image17/Image", "press Canvas/出售卡牌 打开出售面板", "press Canvas/出售卡牌 出售卡牌按钮");
+        Assert.Equal(160, PlayerPrefs.GetInt("总共技能点奖励"));
+        g.进入战斗("女NPC2(Clone)", 1);
+        Assert.True(g.打到结束());
+        var 奖励 = int.Parse(Regex.Match(g.文本("Canvas/失败胜利结算面板/胜利/技能点奖励品质提示文本"), @"\d+").Value);
+        Assert.Equal(160 + 奖励, PlayerPrefs.GetInt("总共技能点奖励"));
+    }
 }

@@ -129,7 +129,7 @@ public class 胜利奖励 : MonoBehaviour
 
         int 上 = UnityEngine.PlayerPrefs.GetInt("总共技能点奖励");
 
-        总共技能点奖励 += 技能点奖励;
+        总共技能点奖励 = 上 + 技能点奖励;
 
         UnityEngine.PlayerPrefs.SetInt("总共技能点奖励", 总共技能点奖励);
         技能点奖励品质提示文本.text = "获取技能点数:" + 技能点奖励.ToString() + "获取技能点评价" + 技能点奖励品质提示;
