@@ -173,7 +173,7 @@ public class 主机
                 _ => ""
             };
         if (g.transform.childCount > 0)
-            s += " children=[" + string.Join(", ", g.transform.Cast<Transform>().Select(t => t.name)) + "]";
+            s += " children=[" + string.Join(", ", Enumerable.Range(0, g.transform.childCount).Select(i => g.transform.GetChild(i).name)) + "]";
         return s;
     }
 

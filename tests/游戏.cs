@@ -58,7 +58,11 @@ public class 游戏 : IDisposable
 
     public float 数值(string path) => 主机.找(path).GetComponent<Slider>().value;
 
-    public string[] 子物体(string path) => 主机.找(path).transform.Cast<Transform>().Select(t => t.name).ToArray();
+    public string[] 子物体(string path)
+    {
+        var t = 主机.找(path).transform;
+        return Enumerable.Range(0, t.childCount).Select(i => t.GetChild(i).name).ToArray();
+    }
 
     // Walks with the stick along x, then along y, to the point.
     public string 走到(float x, float y)

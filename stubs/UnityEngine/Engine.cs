@@ -15,7 +15,7 @@ namespace UnityEngine
         internal static List<GameObject> roots = new List<GameObject>();
         internal static int version;
         static int listedVersion = -1;
-        static List<GameObject> depthFirst, breadthFirst_, listedRoots;
+        static List<GameObject> depthFirst, rootsFirst;
         internal static readonly List<Object> pendingDestroy = new List<Object>();
         static readonly List<MonoBehaviour> pendingStart = new List<MonoBehaviour>();
         static List<MonoBehaviour> deferredAwake;
@@ -36,6 +36,7 @@ namespace UnityEngine
         public static void Reset()
         {
             roots = new List<GameObject>();
+            version++;
             pendingDestroy.Clear();
             pendingStart.Clear();
             scenes.Clear();
@@ -71,6 +72,7 @@ namespace UnityEngine
             sceneToLoad = null;
             foreach (var root in roots.ToList()) DestroyNow(root);
             roots = new List<GameObject>();
+            version++;
             pendingDestroy.Clear();
             pendingStart.Clear();
             Physics.pairs.Clear();
@@ -91,9 +93,9 @@ namespace UnityEngine
                     Send(m, "Start");
                 }
             }
-            foreach (var m in Running_()) Send(m, "FixedUpdate");
+            foreach (var m in Ticking()) Send(m, "FixedUpdate");
             Physics.Step();
-            foreach (var m in Running_()) Send(m, "Update");
+            foreach (var m in Ticking()) Send(m, "Update");
             var agents = SceneObjects(false).SelectMany(g => g.components.OfType<NavMeshAgent>()).ToList();
             foreach (var agent in agents)
                 if (agent.enabled && agent.gameObject.activeInHierarchy && !agent.destroyed) agent.Step(agents);
@@ -115,15 +117,14 @@ namespace UnityEngine
         // each change of the hierarchy or of an object's components.
         public static IReadOnlyList<GameObject> SceneObjects(bool breadthFirst)
         {
-            if (listedVersion != version || roots != listedRoots)
+            if (listedVersion != version)
             {
                 depthFirst = roots.SelectMany(r => r.transform.SelfAndDescendants(true)).Select(t => t.gameObject).ToList();
-                breadthFirst_ = new List<GameObject>(roots);
-                for (int i = 0; i < breadthFirst_.Count; i++) breadthFirst_.AddRange(breadthFirst_[i].transform.children.Select(c => c.gameObject));
+                rootsFirst = new List<GameObject>(roots);
+                for (int i = 0; i < rootsFirst.Count; i++) rootsFirst.AddRange(rootsFirst[i].transform.children.Select(c => c.gameObject));
                 listedVersion = version;
-                listedRoots = roots;
             }
-            return breadthFirst ? breadthFirst_ : depthFirst;
+            return breadthFirst ? rootsFirst : depthFirst;
         }
 
         static int behavioursVersion = -1;
@@ -136,7 +137,7 @@ namespace UnityEngine
             return behaviours;
         }
 
-        static IEnumerable<MonoBehaviour> Running_() =>
+        static IEnumerable<MonoBehaviour> Ticking() =>
             Behaviours().Where(m => m.started).Where(m => !m.destroyed && m.enabled && m.gameObject.activeInHierarchy);
 
         internal static bool InScene(GameObject go)

@@ -2,10 +2,8 @@
 // MonoBehaviour, ScriptableObject): a plain replacement so that the scripts under src/ run outside Unity.
 // Only the members the scripts call, plus what the frame loop in Engine.cs needs.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -70,7 +68,6 @@ namespace UnityEngine
             this.components.Add(transform);
             Engine.roots.Add(this);
             Engine.version++;
-            foreach (var t in components.Where(t => t != typeof(RectTransform))) AddComponent(t);
         }
 
         public bool activeSelf => active;
@@ -141,7 +138,7 @@ namespace UnityEngine
         internal bool awoken, started;
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentTransform;
@@ -170,7 +167,6 @@ namespace UnityEngine
 
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         // Children by name or path, inactive ones too.
         public Transform Find(string path)
