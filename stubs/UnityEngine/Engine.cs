@@ -210,35 +210,23 @@ namespace UnityEngine
 
         static void DestroyNow(Object o)
         {
-            if (o.destroyed) return;
-            if (o is GameObject go)
+            if (o.destroyed || o is not GameObject go) return;
+            var tree = go.transform.SelfAndDescendants(true).ToList();
+            foreach (var m in tree.SelectMany(t => t.gameObject.components.OfType<MonoBehaviour>()).Where(m => m.awoken).ToList())
+                Send(m, "OnDestroy");
+            if (go.transform.parent is null) roots.Remove(go); else go.transform.parent.children.Remove(go.transform);
+            version++;
+            foreach (var t in tree)
             {
-                var tree = go.transform.SelfAndDescendants(true).ToList();
-                foreach (var m in tree.SelectMany(t => t.gameObject.components.OfType<MonoBehaviour>()).Where(m => m.awoken).ToList())
-                    Send(m, "OnDestroy");
-                if (go.transform.parent is null) roots.Remove(go); else go.transform.parent.children.Remove(go.transform);
-                version++;
-                foreach (var t in tree)
-                {
-                    t.gameObject.destroyed = true;
-                    foreach (var c in t.gameObject.components) c.destroyed = true;
-                }
+                t.gameObject.destroyed = true;
+                foreach (var c in t.gameObject.components) c.destroyed = true;
             }
-            else if (o is Component c)
-            {
-                if (c is MonoBehaviour m && m.awoken) Send(m, "OnDestroy");
-                c.destroyed = true;
-                c.gameObject.components.Remove(c);
-                version++;
-            }
-            else o.destroyed = true;
         }
 
         // Instantiate: copies the hierarchy with its public fields (the stand-in's own components whole);
         // references into the copied hierarchy point at the copy; lists and arrays are new copies.
-        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+        internal static GameObject Clone(GameObject source, Vector3? position, Quaternion? rotation)
         {
-            var source = original as GameObject ?? ((Component)original).gameObject;
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             GameObject copy = null;
             Build(() =>
@@ -250,7 +238,7 @@ namespace UnityEngine
                 copy.transform.position = position ?? source.transform.position;
                 copy.transform.rotation = rotation ?? source.transform.rotation;
             });
-            return original is GameObject ? copy : map[original];
+            return copy;
         }
 
         static GameObject CopyTree(GameObject from, Transform parent, Dictionary<Object, Object> map)

@@ -27,9 +27,10 @@ namespace UnityEngine
         public override int GetHashCode() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
         public override string ToString() => name + " (" + GetType().Name + ")";
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null);
+        // The scripts instantiate GameObjects only.
+        public static T Instantiate<T>(T original) where T : Object => (T)(Object)Engine.Clone((GameObject)(Object)original, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
-            (T)Engine.Clone(original, position, rotation);
+            (T)(Object)Engine.Clone((GameObject)(Object)original, position, rotation);
 
         // Unity destroys at the end of the frame; Destroy(null) does nothing.
         public static void Destroy(Object obj)
