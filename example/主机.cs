@@ -36,6 +36,17 @@ public class 主机
         var args = Regex.Matches(line, "\"([^\"]*)\"|(\\S+)").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToList();
         if (args.Count == 0) return;
         string rest = string.Join(" ", args.Skip(1));
+        try { 命令(args, rest); }
+        catch (Exception e) when (e is FormatException or ArgumentException or NullReferenceException)
+        {
+            输出.WriteLine("cannot do: " + line);
+        }
+        开场();
+        报告文本();
+    }
+
+    void 命令(List<string> args, string rest)
+    {
         switch (args[0])
         {
             case "wait":
@@ -85,8 +96,6 @@ public class 主机
                 输出.WriteLine("unknown command: " + args[0]);
                 break;
         }
-        开场();
-        报告文本();
     }
 
     // A scene just loaded gets its first frame (its Starts), as the player sees it.
