@@ -50,8 +50,7 @@ static class 场景
     {
         var g = 物体(name, x: 1000, y: 1000, tag: tag);
         g.AddComponent<NPC_Events>();
-        g.AddComponent<CircleCollider2D>().isTrigger = true;
-        g.GetComponent<CircleCollider2D>().radius = 5;
+        触发圆(g, 5);
         物体("Image", 物体("Canvas", g.transform, ui: true).transform, ui: true).AddComponent<Image>();
         return g;
     });
@@ -174,8 +173,7 @@ static class 场景
         翻页.AddComponent<翻页>();
 
         var 遗迹 = 物体("世界遗迹", x: 120, y: 90, tag: "世界遗迹");
-        遗迹.AddComponent<CircleCollider2D>().isTrigger = true;
-        遗迹.GetComponent<CircleCollider2D>().radius = 5;
+        触发圆(遗迹, 5);
 
         var player = 物体("Player");
         var 控制 = player.AddComponent<Player_Control>();
@@ -327,5 +325,12 @@ static class 场景
         var s = g.AddComponent<SphereCollider>();
         s.radius = radius;
         s.isTrigger = true;
+    }
+
+    static void 触发圆(GameObject g, float radius)
+    {
+        var c = g.AddComponent<CircleCollider2D>();
+        c.radius = radius;
+        c.isTrigger = true;
     }
 }
