@@ -80,7 +80,7 @@ public class 主机
                 Engine.Frame();
                 break;
             case "hover":
-                var 物体 = 找(rest);
+                var 物体 = 命中(找(rest));
                 var 事件 = new PointerEventData { pointerCurrentRaycast = new RaycastResult { gameObject = 物体 } };
                 foreach (var h in 处理者<IPointerEnterHandler>(物体)) 试(() => h.OnPointerEnter(事件));
                 Engine.Frame();
@@ -131,10 +131,14 @@ public class 主机
             delta = new Vector2(终点.x - 起点.x, 终点.y - 起点.y)
         };
         foreach (var h in 处理者<IBeginDragHandler>(卡)) 试(() => h.OnBeginDrag(事件));
-        事件.pointerCurrentRaycast = new RaycastResult { gameObject = 目标 };
+        事件.pointerCurrentRaycast = new RaycastResult { gameObject = 命中(目标) };
         foreach (var h in 处理者<IDragHandler>(卡)) 试(() => h.OnDrag(事件));
         foreach (var h in 处理者<IEndDragHandler>(卡)) 试(() => h.OnEndDrag(事件));
     }
+
+    // What the pointer hits over an object, as Unity's raycaster does: its frontmost picture (over a card, or a
+    // slot holding one, the card's Image), else the object itself.
+    static GameObject 命中(GameObject g) => g?.GetComponentsInChildren<Image>().LastOrDefault()?.gameObject ?? g;
 
     // The handlers on the nearest object, itself or a parent, that has one.
     static List<T> 处理者<T>(GameObject g)

@@ -109,13 +109,13 @@ public class 大地图测试
     public void 拖动卡牌_空格子移入_卡牌互换_别处退回_悬停显示属性()
     {
         using var g = new 游戏();
-        g.输入("press Canvas/UI按钮 打开收藏面板", "drag Image0 gezi30", "drag Image1 Image2/Image", "drag Image4 Canvas/提示");
+        g.输入("press Canvas/UI按钮 打开收藏面板", "drag Image0 gezi30", "drag Image1 Image2", "drag Image4 Canvas/提示");
         Assert.Equal(new[] { "Image0" }, g.子物体("gezi30"));
         Assert.Empty(g.子物体("gezi0"));
         Assert.Equal(new[] { "Image1" }, g.子物体("gezi2"));
         Assert.Equal(new[] { "Image2" }, g.子物体("gezi1"));
         Assert.Equal(new[] { "Image4" }, g.子物体("gezi4"));
-        g.输入("hover Image5/Image");
+        g.输入("hover Image5");
         Assert.Equal("英雄招募消耗：2\n名字：翠林德鲁伊\n攻击力：105\n攻击间隔：1.3\n移动速度：2.0\n攻击范围：2.5\n生命值：1065\n售价：50\n品质：普通\n技能名称：己方加招募值1.5\n生命偷取：0.1\n护甲：6",
             g.文本("Canvas/Panel背包/属性背景/属性信息提示文本"));
     }
