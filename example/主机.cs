@@ -136,9 +136,14 @@ public class 主机
         foreach (var h in 处理者<IEndDragHandler>(卡)) 试(() => h.OnEndDrag(事件));
     }
 
-    // What the pointer hits over an object, as Unity's raycaster does: its frontmost picture (over a card, or a
-    // slot holding one, the card's Image), else the object itself.
-    static GameObject 命中(GameObject g) => g?.GetComponentsInChildren<Image>().LastOrDefault()?.gameObject ?? g;
+    // What the pointer hits over an object, as Unity's raycaster does: over a card (物品模板), or a slot holding
+    // one, the card's picture in front; else the object itself.
+    static GameObject 命中(GameObject g)
+    {
+        var t = g?.transform;
+        if (t != null && t.tag == "背包格子" && t.childCount > 0) t = t.GetChild(0);
+        return t != null && t.tag == "物品模板" ? t.GetComponentsInChildren<Image>().Last().gameObject : g;
+    }
 
     // The handlers on the nearest object, itself or a parent, that has one.
     static List<T> 处理者<T>(GameObject g)
