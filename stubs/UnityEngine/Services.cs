@@ -49,7 +49,7 @@ namespace UnityEngine
             }
         }
         public static string streamingAssetsPath => Path.Combine(dataPath, "StreamingAssets");
-        static string persistent = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity3d", "卡牌");
+        static string persistent = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "unity3d", "卡牌");
         // Always there, as in Unity; the host or a test may point it elsewhere.
         public static string persistentDataPath
         {
