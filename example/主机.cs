@@ -72,8 +72,7 @@ public class 主机
                 Engine.Frame();
                 break;
             case "press":
-                按下(string.Join(" ", args.Skip(1).SkipLast(1)), args.Last());
-                Engine.Frame();
+                Engine.Frame(() => 按下(string.Join(" ", args.Skip(1).SkipLast(1)), args.Last()));
                 break;
             case "drag":
                 拖动(找(args[1]), 找(args[2]));

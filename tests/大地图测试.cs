@@ -195,10 +195,10 @@ public class 大地图测试
     public void 暂停恢复时间_面板开关_退出时保存卡牌位置()
     {
         using var g = new 游戏();
-        g.输入("press Canvas/UI按钮 时间暂停");
-        Assert.Equal(0, Time.timeScale);
-        g.输入("press Canvas/UI按钮 时间恢复");
-        Assert.Equal(1, Time.timeScale);
+        g.输入("press Canvas/UI按钮 时间暂停", "stick 1 0", "wait 10");
+        Assert.Equal(new Vector3(0, 0, 0), g.位置("Player"));
+        g.输入("press Canvas/UI按钮 时间恢复", "wait 10", "stick 0 0");
+        Assert.Equal(new Vector3(10, 0, 0), g.位置("Player"));
         g.输入("press Canvas/UI按钮 打开确定退出面板", "press Canvas/UI按钮 打开属性面板");
         Assert.True(g.显示中("Canvas/确定退出面板") && g.显示中("Canvas/属性面板"));
         g.输入("press Canvas/UI按钮 确定取消按钮", "press Canvas/UI按钮 确定属性面板");

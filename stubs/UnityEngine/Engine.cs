@@ -1,6 +1,7 @@
 // Stand-in for Unity's player loop, scene loading and Instantiate: what the example host drives in Unity's
-// place. Each Frame(): pending Starts, FixedUpdate, triggers, Update (and NavMeshAgents), then the
-// destroys of the frame and a pending scene load. Only the host calls the public members here.
+// place. Each Frame(): pending Starts, FixedUpdate (not while Time.timeScale is 0), triggers, the host's UI
+// event if any (Unity's EventSystem sends it first in Update) and the Starts of what it enabled, Update (and
+// NavMeshAgents), then the destroys of the frame and a pending scene load. Only the host calls the public members here.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -81,20 +82,17 @@ namespace UnityEngine
             SceneLoaded?.Invoke(name);
         }
 
-        public static void Frame()
+        public static void Frame(Action uiEvent = null)
         {
-            foreach (var m in pendingStart.ToList())
-            {
-                if (m.destroyed) pendingStart.Remove(m);
-                else if (m.enabled && m.gameObject.activeInHierarchy)
-                {
-                    pendingStart.Remove(m);
-                    m.started = true;
-                    Send(m, "Start");
-                }
-            }
-            foreach (var m in Ticking()) Send(m, "FixedUpdate");
+            StartPending();
+            if (Time.timeScale > 0)
+                foreach (var m in Ticking()) Send(m, "FixedUpdate");
             Physics.Step();
+            if (uiEvent != null)
+            {
+                uiEvent();
+                StartPending();
+            }
             foreach (var m in Ticking()) Send(m, "Update");
             var agents = SceneObjects(false).SelectMany(g => g.components.OfType<NavMeshAgent>()).ToList();
             foreach (var agent in agents)
@@ -135,6 +133,20 @@ namespace UnityEngine
             if (behavioursVersion != listedVersion) behaviours = depthFirst.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
             behavioursVersion = listedVersion;
             return behaviours;
+        }
+
+        static void StartPending()
+        {
+            foreach (var m in pendingStart.ToList())
+            {
+                if (m.destroyed) pendingStart.Remove(m);
+                else if (m.enabled && m.gameObject.activeInHierarchy)
+                {
+                    pendingStart.Remove(m);
+                    m.started = true;
+                    Send(m, "Start");
+                }
+            }
         }
 
         static IEnumerable<MonoBehaviour> Ticking() =>
