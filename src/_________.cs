@@ -82,7 +82,7 @@ public class 英雄基本移动技能等 : MonoBehaviour
         确定敌人类型和移动();
         友敌方攻击对象列表();
         int 选择不同对象 = 存储选择攻击对象序号;
-        存储选择攻击对象序号  = 友方攻击对象列表.IndexOf(碰撞物体和塔);
+        存储选择攻击对象序号  = System.Math.Max(友方攻击对象列表.IndexOf(碰撞物体和塔), 敌方攻击对象列表.IndexOf(碰撞物体和塔));
         if (选择不同对象!= 存储选择攻击对象序号 || 碰撞物体和塔==null)
         {
             开关1 = true;
@@ -185,6 +185,20 @@ public class 英雄基本移动技能等 : MonoBehaviour
     }
     private void OnTriggerExit(Collider other)
     {
+        //离开攻击范围的不再是碰撞物体和攻击对象
+        if (碰撞物体 == other)
+        {
+            碰撞物体 = null;
+            碰撞物体和塔 = null;
+        }
+        if (选择攻击对象 == other.gameObject)
+        {
+            选择攻击对象 = null;
+        }
+        if (选择攻击塔对象 == other.gameObject)
+        {
+            选择攻击塔对象 = null;
+        }
         //判断友方数组
         if (transform.parent.tag == "战斗区域1英雄" || transform.parent.tag == "战斗区域2英雄" || transform.parent.tag == "战斗区域3英雄") 
         {
@@ -210,6 +224,10 @@ public class 英雄基本移动技能等 : MonoBehaviour
     }
     public void 确定敌人类型和移动()
     {
+        if (Time.timeScale == 1)
+        {
+            navMeshAgent.enabled = true;//自动关闭导航只在没有目标的这一帧关闭
+        }
         if (transform.parent.gameObject.tag == "战斗区域1英雄" && 碰撞物体 != null)
         {
             if (碰撞物体.CompareTag("敌方战斗区域1英雄"))
