@@ -215,6 +215,7 @@ public class 技能 : MonoBehaviour
                 Debug.Log(x.ToString()+"攻击人数");
             }
         }
+        覆盖选敌.Clear();
         攻击距离_英雄基本移动技能等.法力值 = 0;
      }
      public void 本条路选敌()
@@ -376,13 +377,13 @@ public class 技能 : MonoBehaviour
         }
         else if(this.gameObject.tag== "战斗区域2英雄")
         {
-            if(x==1)
+            if(随机数2==1)
             {
-                x=1;
+                随机数2=1;
             }
-            else if(x==2)
+            else if(随机数2==2)
             {
-                x=3;
+                随机数2=3;
             }
             if(GameObject.FindGameObjectWithTag("敌方战斗区域"+随机数2.ToString()+"英雄")!=null)
             {
@@ -421,11 +422,11 @@ public class 技能 : MonoBehaviour
         {
             if(随机数2==1)
             {
-                x=1;
+                随机数2=1;
             }
             else if(随机数2==2)
             {
-                x=3;
+                随机数2=3;
             }
             if(GameObject.FindGameObjectWithTag("战斗区域"+随机数2.ToString()+"英雄")!=null)
             {
@@ -593,7 +594,7 @@ public class 技能 : MonoBehaviour
                     else
                     {
                         vector3 = new Vector3(选择攻击对象.transform.position.x,
-                        选择攻击对象.transform.position.y, 选择攻击对象.transform.position.z + 2);
+                        选择攻击对象.transform.position.y, 选择攻击对象.transform.position.z - 2);
                     }
                     自动寻路.Warp(vector3);
                 }
@@ -676,7 +677,7 @@ public class 技能 : MonoBehaviour
                         }
                         else{
                              vector3=new Vector3(选择攻击对象.transform.position.x,
-                             选择攻击对象.transform.position.y, 选择攻击对象.transform.position.z + 2);
+                             选择攻击对象.transform.position.y, 选择攻击对象.transform.position.z - 2);
                         }
                         自动寻路.Warp(vector3);
                     }
@@ -743,7 +744,7 @@ public class 技能 : MonoBehaviour
                             {
                                 攻击距离_英雄基本移动技能等.法力值 = 0;
                             }
-            
+            攻击距离_英雄基本移动技能等.攻击力 = 攻击距离_英雄基本移动技能等.攻击力 / (1 + b);
             开关3 = false;
             开关2 = false;
             持续计时 = 0;
@@ -825,7 +826,7 @@ public class 技能 : MonoBehaviour
                             {
                                 攻击距离_英雄基本移动技能等.法力值 = 0;
                             }
-
+            攻击距离_英雄基本移动技能等.攻击力 = 攻击距离_英雄基本移动技能等.攻击力 / (1 + b);
             开关4 = false;
             开关3 = false;
             开关2 = false;
@@ -927,6 +928,7 @@ public class 技能 : MonoBehaviour
                                 x++;
                                 Debug.Log("治疗一个目标");
                                 攻击距离_英雄基本移动技能等.法力值 = 0;
+                                break;
                         }
                         else if ( 治疗目标[i] == null && x == 0)
                         {
@@ -935,6 +937,7 @@ public class 技能 : MonoBehaviour
                             Debug.Log("治疗自己");
                         }
                     }
+                    x = 0;
                     弹幕实例 = Instantiate(弹幕);
                  弹幕实例.name =this.gameObject.GetComponent<SpriteRenderer>().sprite.name;
                     弹幕实例.GetComponent<图文弹幕>().弹幕内容 = "治疗单个友方英雄";
@@ -978,7 +981,7 @@ public class 技能 : MonoBehaviour
                     弹幕实例.GetComponent<图文弹幕>().弹幕内容 = "治疗友方,治疗英雄次数:" + x.ToString();                                   
                     开关2 = false;
                     开关 = false;
-                    是否治疗 = true;
+                    是否治疗 = false;
                     持续计时 = 0;
                     x = 0;
                 攻击距离_英雄基本移动技能等.法力值 = 0;
