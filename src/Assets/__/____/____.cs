@@ -354,13 +354,13 @@ public class 攻击弹道 : MonoBehaviour
                             other.transform.Find("攻击距离").GetComponent<英雄基本移动技能等>().法力值 += 10;
                             parent_攻击距离_英雄基本移动技能等.法力值 += 10;
                         }
-                        if (this.tag == "单体伤害")
+                        if (闪避开关 == false && this.tag == "单体伤害")
                         {
                             other.transform.Find("攻击距离").GetComponent<英雄基本移动技能等>().当前生命值 -= (100 / (100 + 护甲)) * parent_攻击距离_英雄基本移动技能等.攻击力 * (this.transform.parent.GetComponent<技能>().单体伤害 - 1);
                             this.transform.parent.Find("攻击距离").GetComponent<英雄基本移动技能等>().当前生命值 += (100 / (100 + 护甲)) * parent_攻击距离_英雄基本移动技能等.攻击力 * (this.transform.parent.GetComponent<技能>().单体伤害 - 1) * 生命偷取;
                             parent_攻击距离_英雄基本移动技能等.法力值 += 10;
                         }
-                        if (this.tag == "受伤单体伤害")
+                        if (闪避开关 == false && this.tag == "受伤单体伤害")
                         {
                             other.transform.Find("攻击距离").GetComponent<英雄基本移动技能等>().当前生命值 -= (100 / (100 + 护甲)) * parent_攻击距离_英雄基本移动技能等.攻击力 * (this.transform.parent.GetComponent<技能>().受伤伤害 - 1);
                             this.transform.parent.Find("攻击距离").GetComponent<英雄基本移动技能等>().当前生命值 += (100 / (100 + 护甲)) * parent_攻击距离_英雄基本移动技能等.攻击力 * (this.transform.parent.GetComponent<技能>().受伤伤害 - 1) * 生命偷取;
@@ -395,13 +395,13 @@ public class 攻击弹道 : MonoBehaviour
                             other.transform.Find("攻击距离").GetComponent<英雄基本移动技能等>().法力值 += 10;
                             parent_攻击距离_英雄基本移动技能等.法力值 += 10;
                         }
-                        if (this.tag == "单体伤害")
+                        if (闪避开关 == false && this.tag == "单体伤害")
                         {
                             other.transform.Find("攻击距离").GetComponent<英雄基本移动技能等>().当前生命值 -= (100 / (100 + 护甲)) * parent_攻击距离_英雄基本移动技能等.攻击力 * (this.transform.parent.GetComponent<技能>().单体伤害 - 1);
                             this.transform.parent.Find("攻击距离").GetComponent<英雄基本移动技能等>().当前生命值 += (100 / (100 + 护甲)) * parent_攻击距离_英雄基本移动技能等.攻击力 * (this.transform.parent.GetComponent<技能>().单体伤害 - 1) * 生命偷取;
                             parent_攻击距离_英雄基本移动技能等.法力值 += 10;
                         }
-                        if (this.tag == "受伤单体伤害")
+                        if (闪避开关 == false && this.tag == "受伤单体伤害")
                         {
                             other.transform.Find("攻击距离").GetComponent<英雄基本移动技能等>().当前生命值 -= (100 / (100 + 护甲)) * parent_攻击距离_英雄基本移动技能等.攻击力 * (this.transform.parent.GetComponent<技能>().受伤伤害 - 1);
                             this.transform.parent.Find("攻击距离").GetComponent<英雄基本移动技能等>().当前生命值 += (100 / (100 + 护甲)) * parent_攻击距离_英雄基本移动技能等.攻击力 * (this.transform.parent.GetComponent<技能>().受伤伤害 - 1) * 生命偷取;
