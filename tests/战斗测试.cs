@@ -25,11 +25,11 @@ public class 战斗测试
         Assert.True(g.打到结束());
         Assert.True(g.显示中("Canvas/失败胜利结算面板/胜利"));
         g.输入("press Canvas/UI按钮 退出遗迹");
-        Assert.Equal("当前等级：2当前经验值：130/240", g.文本("Canvas/经验值"));
-        Assert.Equal(130, g.数值("Canvas/经验值条"));
+        Assert.Equal("当前等级：2当前经验值：110/240", g.文本("Canvas/经验值"));
+        Assert.Equal(110, g.数值("Canvas/经验值条"));
         Assert.Equal(new[] { "14.6", "0.56", "20.6" }, new[] { "抽卡间隔数值", "招募值增长速度数值", "每回合法力" }.Select(t => g.文本("Canvas/" + t)));
         g.重启();
-        Assert.Equal("当前等级：2当前经验值：130/240", g.文本("Canvas/经验值"));
+        Assert.Equal("当前等级：2当前经验值：110/240", g.文本("Canvas/经验值"));
     }
 
     [Fact]

@@ -252,7 +252,7 @@ public class Player_Control : MonoBehaviour
             else if (30 * (i * i + 5 * i) - 80 > 主角总经验值)
             {
                 主角等級 = i;
-                当前经验值 = (30 * (i * i + 5 * i) - 80) - 主角总经验值;
+                当前经验值 = 主角总经验值 - (30 * ((i - 1) * (i - 1) + 5 * (i - 1)) - 80);
                 break;
             }
         }
