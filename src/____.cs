@@ -215,6 +215,7 @@ public class 技能加点 : MonoBehaviour
     {
        //PlayerPrefs 总共技能点奖励
         PlayerPrefs.SetInt("总共技能点奖励", 总共可用技能点奖励);
+        没确定前总共可用技能点奖励 = 总共可用技能点奖励;
 
         没确定前英雄攻击力 = 攻击力;
         没确定前英雄生命值 = 生命值;

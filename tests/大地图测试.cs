@@ -184,6 +184,9 @@ public class 大地图测试
         g.输入("press Canvas/英雄技能加点面板 攻击力按钮加点", "press Canvas/英雄技能加点面板 按钮确定");
         Assert.Equal("107.48", g.文本("Canvas/英雄技能加点面板/攻击力"));
         Assert.Equal("技能点：10", g.文本("Canvas/英雄技能加点面板/技能点"));
+        g.输入("press Canvas/英雄技能加点面板 按钮取消");
+        Assert.Equal("107.48", g.文本("Canvas/英雄技能加点面板/攻击力"));
+        Assert.Equal("技能点：10", g.文本("Canvas/英雄技能加点面板/技能点"));
         g.输入("press Canvas/英雄技能加点面板 生命值按钮加点", "press Canvas/英雄技能加点面板 生命值按钮加点", "press Canvas/英雄技能加点面板 按钮关闭");
         Assert.False(g.显示中("Canvas/英雄技能加点面板"));
         g.输入("hover Image1/Image");
