@@ -103,6 +103,11 @@ public class 大地图测试
         for (int i = 0; i < 15; i++) Assert.Equal(new[] { "Image" + i }, g.子物体("出战格子" + i));
         Assert.Equal(new[] { "Image15" }, g.子物体("gezi15"));
         Assert.Empty(g.子物体("gezi0"));
+        File.WriteAllText(Path.Combine(g.存档目录, "英雄收藏xml.xml"), "<a></a>");
+        PlayerPrefs.SetString("奖励编号", "5");
+        g.重启();
+        Assert.Equal(new[] { "Image0" }, g.子物体("gezi0"));
+        Assert.Contains("sprite=HERO (5)", g.显示("gezi0/Image0/Image")[0]);
     }
 
     [Fact]

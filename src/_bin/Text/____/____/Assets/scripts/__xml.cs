@@ -207,7 +207,7 @@ public class 英雄xml : MonoBehaviour
 
             XmlNodeList childNodeList = xmldoc.SelectSingleNode("a").ChildNodes; //读取节点
 
-            新节点尾数加一 = int.Parse(childNodeList[childNodeList.Count - 1].SelectSingleNode("id").InnerText) + 1;
+            新节点尾数加一 = childNodeList.Count == 0 ? 0 : int.Parse(childNodeList[childNodeList.Count - 1].SelectSingleNode("id").InnerText) + 1;
         }
     }
 
@@ -328,7 +328,7 @@ public class 英雄xml : MonoBehaviour
             {
                 if (childNodeList[i].SelectSingleNode("id").InnerText == id)
                 {
-                    return childNodeList[i].SelectSingleNode("爷物体").InnerText;
+                    return childNodeList[i].SelectSingleNode("爷物体")?.InnerText ?? "";//AddXml和初始收藏都不写爷物体，没有时为空
                 }
             }
         }
@@ -338,6 +338,7 @@ public class 英雄xml : MonoBehaviour
     public void 检索XML英雄名字()
     {
         var json = (TextAsset)Resources.Load("敌方数据");
+        z = 0;
         Newtonsoft.Json.Linq.JArray array2 = Newtonsoft.Json.Linq.JArray.Parse(json.text);
 
         if (File.Exists(filePath))
