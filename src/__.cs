@@ -12,6 +12,7 @@ public class 收藏 : MonoBehaviour
     private int[] 名字顺序 = new int[15];
     private int[] sprite顺序 = new int[15];
     private int b;//用于记录文本名字的序号
+    private int 出战格子序号;//确定阵容找到的出战格子在格子数中的序号
 
     public int 出战数量;
     public Text 提示缺少卡牌;
@@ -154,6 +155,7 @@ public class 收藏 : MonoBehaviour
             if (格子数[i].GetComponentsInChildren<Transform>(true).Length > 1 && 格子数[i].transform.GetChild(0).tag == "物品模板" && 格子数[i].transform.parent.tag == "出战")
             {
 
+                出战格子序号 = i;
                 记录牌序();
                 b++;
                 出战数量++;
@@ -186,8 +188,8 @@ public class 收藏 : MonoBehaviour
         {
             if (b == i)
             {
-                PlayerPrefs.SetString("卡组对应属性" + b.ToString(), 格子数[i].transform.GetChild(0).name.Replace("Image", "")); //获得文本父物体Image02的键命名为"卡组对应属性x"
-                PlayerPrefs.SetString("对应Sprite" + b.ToString(), 格子数[i].transform.GetChild(0).GetChild(0).GetComponent<Image>().sprite.name.Replace("HERO (", "").Replace(")", ""));
+                PlayerPrefs.SetString("卡组对应属性" + b.ToString(), 格子数[出战格子序号].transform.GetChild(0).name.Replace("Image", "")); //获得文本父物体Image02的键命名为"卡组对应属性x"
+                PlayerPrefs.SetString("对应Sprite" + b.ToString(), 格子数[出战格子序号].transform.GetChild(0).GetChild(0).GetComponent<Image>().sprite.name.Replace("HERO (", "").Replace(")", ""));
                 Debug.Log(i.ToString() + "    999");
             }
         }
