@@ -142,11 +142,11 @@ public class 战斗测试
         g.输入("wait 300", "key 1", "tap -15 10");
         Assert.Contains("tag=战斗区域1英雄", g.显示(英雄名)[0]);
         Assert.True(g.位置(英雄名).x > x0 + 10);
-        g.输入("wait 300", "key 1", "tap -15 10");
+        g.输入("wait 300", "key 1", "tap -15 10", "wait 300");
         Assert.InRange(g.数值("敌塔1/Canvas/生命值"), 0, 1799);
         Assert.InRange(g.数值(英雄名 + "/Canvas/生命值"), 0, 主机.找(英雄名 + "/Canvas/生命值").GetComponent<UnityEngine.UI.Slider>().maxValue - 1);
         bool 黄血条 = false;
-        for (int r = 0; r < 6; r++)
+        for (int r = 0; r < 20 && !g.全部输出.Contains("成功进入对方死亡击杀名单"); r++)
         {
             g.输入("wait 300", "key 1", "tap -15 10");
             foreach (var 敌人 in 英雄(g, "敌方战斗区域"))

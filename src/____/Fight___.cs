@@ -118,7 +118,7 @@ public class Fight_父类 : MonoBehaviour
                                     //当玩家三个都摧毁了，失败，失败结束触发，并不能继续游戏
                                     失败之后的行为();
                                 }
-                                else
+                                else if (GameObject.Find("塔3") != null)
                                 {
                                     for (int 杯具 = 0; 杯具 < 赢取后生成个数; 杯具++)
                                     {
@@ -362,7 +362,7 @@ public class Fight_父类 : MonoBehaviour
         for (int i = 0; i < intArray.Length; i++)
         {
             var temp = intArray[i];
-            var randomIndex = UnityEngine.Random.Range(0, intArray.Length);
+            var randomIndex = UnityEngine.Random.Range(i, intArray.Length);
             intArray[i] = intArray[randomIndex];
             intArray[randomIndex] = temp;
         }
