@@ -201,9 +201,9 @@ static class 场景
         npc.menGameObject = 男NPC;
         npc.women1GameObject = 女NPC1;
         npc.women2GameObject = 女NPC2;
-        npc.woMenCount = 1;
-        npc.manCountMin = 2;
-        npc.manCountMax = 4;
+        npc.woMenCount = 2;
+        npc.manCountMin = 3;
+        npc.manCountMax = 5;
         for (int i = 1; i <= 3; i++) 物体("Tree" + i).AddComponent<Tree_Events>();
     }
 

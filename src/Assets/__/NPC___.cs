@@ -34,7 +34,7 @@ public class newNPC : MonoBehaviour
         if (!开关)
         {
             int count1 = Random.Range(manCountMin, manCountMax);
-            for (int i = 0; i <= count1; i++)
+            for (int i = 0; i < count1; i++)
             {
                 //在此创建男角色
                 Instantiate(menGameObject);
@@ -49,7 +49,7 @@ public class newNPC : MonoBehaviour
     {
         if (!开关1)
         {
-            for (int i = 0; i <= woMenCount; i++)
+            for (int i = 0; i < woMenCount; i++)
             { 
                 //创建女角色1
                 Instantiate(women1GameObject);
