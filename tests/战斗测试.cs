@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
+using UnityEngine.AI;
 using Xunit;
 
 // The battles: jobs 4, 6 and 16–24 of shared/JOBS.md, typed as a player would. With seed 2 the second
@@ -17,6 +18,20 @@ public class 战斗测试
         g.进入战斗(npc, 第几个);
         return g;
     }
+
+    // Brings hero n in at (x, y) with its values from 敌方数据, as the battle brings an enemy in; the area it stands
+    // in gives it its side and lane on the next frame.
+    static 英雄基本移动技能等 放(int n, float x, float y)
+    {
+        var 英雄 = Object.Instantiate(Resources.Load<GameObject>("Image" + n), new Vector3(x, y, 0), Quaternion.identity);
+        主机.找("Main Camera").GetComponent<Fight_父类>().敌方英雄信息(英雄);
+        return 英雄.transform.Find("攻击距离").GetComponent<英雄基本移动技能等>();
+    }
+
+    // Moves a hero as the blink skills do.
+    static void 瞬移(英雄基本移动技能等 英雄, float x, float y) => 英雄.transform.parent.GetComponent<NavMeshAgent>().Warp(new Vector3(x, y, 0));
+
+    static float[] 血(params 英雄基本移动技能等[] 英雄们) => 英雄们.Select(h => h.当前生命值).ToArray();
 
     [Fact]
     public void 胜利后经验值加进存档并换算成等级和技能值()
@@ -165,6 +180,115 @@ public class 战斗测试
         var 弹幕 = Regex.Matches(g.全部输出, @"Canvas/HERO \((\d+)\)/弹幕 = (.+)");
         Assert.NotEmpty(弹幕);
         Assert.Contains("销毁", g.全部输出);
+    }
+
+    [Fact]
+    public void 范围伤害每次每人只打一次_附近一条路从2路打1路或3路()
+    {
+        using var g = 新战斗();
+        g.输入("press Canvas/UI按钮 时间暂停");
+        var 本条路 = 放(6, -5, 0);
+        var 我方附近 = 放(21, -5, 0);
+        var 我方 = new[] { 放(22, -8, 10), 本条路, 放(22, -8, -10) };
+        var 敌方 = new[] { 放(22, 8, 10), 放(22, 8, 0), 放(22, 8, -10) };
+        var 敌方附近 = 放(21, 5, 0);
+        g.输入("wait 2");
+        var 前 = 血(敌方);
+        本条路.法力值 = 100;
+        g.输入("wait 1");
+        var 一次 = 血(敌方);
+        本条路.法力值 = 100;
+        g.输入("wait 1");
+        Assert.True(前[1] > 一次[1]);
+        Assert.Equal(前[1] - 一次[1], 一次[1] - 敌方[1].当前生命值, 2);
+        Assert.Equal(new[] { 前[0], 前[2] }, new[] { 敌方[0].当前生命值, 敌方[2].当前生命值 });
+
+        前 = 血(敌方[0], 敌方[1], 敌方[2], 敌方附近);
+        我方附近.法力值 = 100;
+        g.输入("wait 1");
+        var 后 = 血(敌方[0], 敌方[1], 敌方[2], 敌方附近);
+        Assert.Equal(new[] { 前[1], 前[3] }, new[] { 后[1], 后[3] });
+        Assert.Single(new[] { 0, 2 }.Where(i => 后[i] < 前[i]));
+
+        前 = 血(我方[0], 本条路, 我方附近, 我方[2]);
+        敌方附近.法力值 = 100;
+        g.输入("wait 1");
+        后 = 血(我方[0], 本条路, 我方附近, 我方[2]);
+        Assert.Equal(new[] { 前[1], 前[2] }, new[] { 后[1], 后[2] });
+        Assert.Single(new[] { 0, 3 }.Where(i => 后[i] < 前[i]));
+    }
+
+    [Fact]
+    public void 单体治疗只治一个友方_群体持续治疗每次放都治疗()
+    {
+        using var g = 新战斗();
+        g.输入("press Canvas/UI按钮 时间暂停");
+        var 医仙 = 放(25, -5, 0);
+        var 伤员 = new[] { 放(22, -5, 1), 放(22, -5, -1) };
+        g.输入("wait 2");
+        foreach (var h in 伤员) h.当前生命值 = 100;
+        医仙.法力值 = 100;
+        g.输入("wait 1");
+        Assert.Single(伤员.Where(h => h.当前生命值 > 100));
+
+        g.输入("press Canvas/UI按钮 时间恢复");
+        var 祭司 = 放(26, -12, -10);
+        var 队友 = new[] { 放(26, -12, -9), 放(26, -12, -11) };
+        g.输入("wait 2");
+        祭司.法力值 = 100;
+        g.输入("wait 250");
+        Assert.Equal(0, 祭司.法力值);
+        foreach (var h in 队友) h.当前生命值 = 100;
+        祭司.法力值 = 100;
+        g.输入("wait 60");
+        Assert.All(队友, h => Assert.True(h.当前生命值 > 100));
+    }
+
+    [Fact]
+    public void 冲锋刷新和瞬移刷新结束后攻击力复原()
+    {
+        using var g = 新战斗();
+        var 狂战士 = 放(10, -12, 10);
+        var 忍者 = 放(11, -12, -10);
+        g.输入("wait 2");
+        狂战士.法力值 = 忍者.法力值 = 100;
+        g.输入("wait 10");
+        Assert.Equal(140 * 1.25f, 狂战士.攻击力, 3);
+        g.输入("wait 200");
+        Assert.Equal(140, 狂战士.攻击力, 3);
+        Assert.Equal(177, 忍者.攻击力, 3);
+    }
+
+    [Fact]
+    public void 目标离开攻击范围就不再是目标_敌方换目标后恢复移速_无目标时关掉的导航再打开()
+    {
+        using var g = 新战斗();
+        g.输入("press Canvas/UI按钮 时间暂停");
+        var 敌人 = 放(29, 5, 0);
+        var 甲 = 放(22, -5, 0);
+        var 乙 = 放(22, -15, 0);
+        g.输入("wait 1");
+        瞬移(敌人, -4, 0);
+        g.输入("wait 2");
+        Assert.Equal(0, 敌人.移速);
+        Assert.Equal(敌人.transform.parent.gameObject, 甲.选择攻击对象);
+        瞬移(乙, -4, 1);
+        g.输入("wait 2");
+        Assert.Equal(敌人.移动速度, 敌人.移速);
+        瞬移(敌人, 5, 0);
+        g.输入("wait 1");
+        Assert.Null(甲.碰撞物体);
+        Assert.Null(甲.选择攻击对象);
+
+        var 丙 = 放(22, -15, 10);
+        g.输入("press Canvas/UI按钮 时间恢复", "wait 1");
+        瞬移(敌人, -14, 10);
+        g.输入("wait 2");
+        瞬移(敌人, 5, 0);
+        g.输入("wait 2");
+        float x = 丙.transform.position.x;
+        g.输入("wait 50");
+        Assert.True(丙.transform.position.x > x + 2);
     }
 
     [Fact]
