@@ -40,6 +40,7 @@ public class 出售卡牌 : MonoBehaviour
         if (Panel背包.transform.Find("Scroll View").transform.Find("Viewport").transform.Find("Content")
                 .GetComponentsInChildren<Transform>(true).Length+Panel背包.transform.Find("出战").GetComponentsInChildren<Transform>(true).Length>242)
         {
+            if (技能加点.当前可加点英雄 == null) return;
             英雄图片编号=技能加点.当前可加点英雄.transform.Find("Image").GetComponent<Image>().sprite.name ;
             出售英雄图片.GetComponent<Image>().sprite=Resources.Load(英雄图片编号,typeof(Sprite)) as Sprite;
             出售面板.SetActive(true);
