@@ -209,14 +209,14 @@ public class 战斗测试
         g.输入("wait 1");
         var 后 = 血(敌方[0], 敌方[1], 敌方[2], 敌方附近);
         Assert.Equal(new[] { 前[1], 前[3] }, new[] { 后[1], 后[3] });
-        Assert.Single(new[] { 0, 2 }.Where(i => 后[i] < 前[i]));
+        Assert.Single(new[] { 0, 2 }, i => 后[i] < 前[i]);
 
         前 = 血(我方1路, 本条路, 我方附近, 我方3路);
         敌方附近.法力值 = 100;
         g.输入("wait 1");
         后 = 血(我方1路, 本条路, 我方附近, 我方3路);
         Assert.Equal(new[] { 前[1], 前[2] }, new[] { 后[1], 后[2] });
-        Assert.Single(new[] { 0, 3 }.Where(i => 后[i] < 前[i]));
+        Assert.Single(new[] { 0, 3 }, i => 后[i] < 前[i]);
     }
 
     [Fact]
@@ -230,7 +230,7 @@ public class 战斗测试
         foreach (var h in 伤员) h.当前生命值 = 100;
         医仙.法力值 = 100;
         g.输入("wait 1");
-        Assert.Single(伤员.Where(h => h.当前生命值 > 100));
+        Assert.Single(伤员, h => h.当前生命值 > 100);
 
         g.输入("press Canvas/UI按钮 时间恢复");
         var 祭司 = 放(26, -12, -10);
