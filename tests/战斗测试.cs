@@ -292,6 +292,25 @@ public class 战斗测试
         Assert.True(丙.transform.position.x > x + 2);
     }
 
+    // The battle destroys one skill shot of a tag each frame, so when four heroes cast at once the last shots
+    // reach their foe; one with 移速 11 dodges every shot, and with it the skill's bonus damage.
+    [Fact]
+    public void 闪避的敌人也躲开技能伤害()
+    {
+        using var g = 新战斗();
+        var 刺客们 = new[] { 放(4, -5, 0), 放(13, -5, 0), 放(4, -5, 0), 放(4, -5, 0) };
+        var 敌人 = 放(22, 5, 0);
+        g.输入("wait 1");
+        瞬移(敌人, -4.1f, 0);
+        g.输入("wait 2");
+        敌人.移速 = 敌人.移动速度 = 11;
+        var 前 = 敌人.当前生命值;
+        foreach (var h in 刺客们) h.法力值 = 100;
+        g.输入("wait 10");
+        Assert.Contains("造成单体伤害:250%", g.全部输出);
+        Assert.Equal(前, 敌人.当前生命值);
+    }
+
     [Fact]
     public void 点击英雄显示属性_己方读存档_敌方读敌方数据()
     {
