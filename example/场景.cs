@@ -85,7 +85,7 @@ static class 场景
         相机.AddComponent<Camera>();
         var canvas = 物体("Canvas", ui: true);
         canvas.AddComponent<英雄xml>();
-        canvas.AddComponent<JSON__HERO>();
+        canvas.AddComponent<JSON存档HERO>();
         var 摇杆 = 物体("摇杆", canvas.transform, ui: true);
         var 玩家摇杆 = 摇杆.AddComponent<Joystick>();
         var 提示 = 文本("提示", canvas.transform, "提示", x: 170, y: 300);

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Newtonsoft.Json.Linq;
 
 
-public class JSON__HERO : MonoBehaviour 
+public class JSON存档HERO : MonoBehaviour 
 {
     [HideInInspector]
     public string 招募消耗 , 攻击力 , 生命值, 移速 ,攻击范围, 攻速 ,售价 ,技能名称,
