@@ -26,7 +26,7 @@ public class JSON存档HERO : MonoBehaviour
 
     void Start()
     {
-        InitSqliteFile("英雄数据.json");
+        InitDataFile("英雄数据.json");
         filePath = Application.persistentDataPath + "/" + "英雄数据.json";
         开关 = true;
         array = new int[180];
@@ -64,23 +64,23 @@ public class JSON存档HERO : MonoBehaviour
             }
         }
     }
-    private void InitSqliteFile(string dbName)
+    private void InitDataFile(string dbName)
     {
         pathDB = Path.Combine(Application.persistentDataPath, dbName);
-        string sqliteStreamingAssetPath = Path.Combine(Application.streamingAssetsPath, dbName);
-        if (!File.Exists(pathDB) || File.GetLastWriteTimeUtc(sqliteStreamingAssetPath) > File.GetLastWriteTimeUtc(pathDB))
+        string streamingPath = Path.Combine(Application.streamingAssetsPath, dbName);
+        if (!File.Exists(pathDB) || File.GetLastWriteTimeUtc(streamingPath) > File.GetLastWriteTimeUtc(pathDB))
         {
-            if (sqliteStreamingAssetPath.Contains(@"://"))
+            if (streamingPath.Contains(@"://"))
             {
-                WWW sqliteWWW = new WWW(sqliteStreamingAssetPath); //Android，直接读取.apk中的StreamingAssets下的文件
-                do { } while (!sqliteWWW.isDone); //卡在这一行，直到sqliteWWW.isDone为真
-                if (string.IsNullOrEmpty(sqliteWWW.error))
-                    File.WriteAllBytes(pathDB, sqliteWWW.bytes);
+                WWW www = new WWW(streamingPath); //Android，直接读取.apk中的StreamingAssets下的文件
+                do { } while (!www.isDone); //卡在这一行，直到www.isDone为真
+                if (string.IsNullOrEmpty(www.error))
+                    File.WriteAllBytes(pathDB, www.bytes);
                 else //如果读取过程有错误，不能继续使用该文件
                     CanExQuery = false;
             }
-            else if (File.Exists(sqliteStreamingAssetPath))
-                File.Copy(sqliteStreamingAssetPath, pathDB, true);
+            else if (File.Exists(streamingPath))
+                File.Copy(streamingPath, pathDB, true);
             else
             {
                 CanExQuery = false;

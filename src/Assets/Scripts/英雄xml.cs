@@ -52,7 +52,7 @@ public class 英雄xml : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        InitSqliteFile("英雄收藏xml.xml");
+        InitDataFile("英雄收藏xml.xml");
         filePath = Application.persistentDataPath + "/英雄收藏xml.xml";
         开关 = true;
         array = new int[180];
@@ -391,7 +391,7 @@ public class 英雄xml : MonoBehaviour
         return 当前英雄属性;
     }
 
-    private void InitSqliteFile(string dbName)
+    private void InitDataFile(string dbName)
     {
         //把DB复制到persistentDataPath
         pathDB = Path.Combine(Application.persistentDataPath, dbName);
