@@ -146,8 +146,8 @@ public class 塔基本移动技能等 : MonoBehaviour
 				{
 					if (攻速时间 > 攻速)
 					{
-						GameObject newplayer = Instantiate(攻击特效, transform.parent.gameObject.transform.position, 攻击特效.transform.rotation) as GameObject;
-						newplayer.transform.SetParent(transform.parent);
+						GameObject 子弹 = Instantiate(攻击特效, transform.parent.gameObject.transform.position, 攻击特效.transform.rotation) as GameObject;
+						子弹.transform.SetParent(transform.parent);
 						攻速时间 = 0;
 						指导弹道攻击对象 = other.gameObject;
 					}
@@ -163,8 +163,8 @@ public class 塔基本移动技能等 : MonoBehaviour
 				{
 					if (攻速时间 > 攻速)
 					{
-						GameObject newplayer = Instantiate(攻击特效, transform.parent.gameObject.transform.position, 攻击特效.transform.rotation) as GameObject;
-						newplayer.transform.SetParent(transform.parent);
+						GameObject 子弹 = Instantiate(攻击特效, transform.parent.gameObject.transform.position, 攻击特效.transform.rotation) as GameObject;
+						子弹.transform.SetParent(transform.parent);
 						攻速时间 = 0;
 						指导弹道攻击对象 = other.gameObject;
 					}

@@ -15,9 +15,9 @@ public class 快捷键 : MonoBehaviour
     void Update()
     {
 		
-		Scene quanbuxinxi = SceneManager.GetActiveScene();
+		Scene currentScene = SceneManager.GetActiveScene();
 
-		if (quanbuxinxi.name == "NEW_FN")
+		if (currentScene.name == "NEW_FN")
 		{
 			if (GameObject.Find("Canvas").transform.Find("失败胜利结算面板").gameObject.activeSelf == false)
 			{
@@ -81,7 +81,7 @@ public class 快捷键 : MonoBehaviour
 		}
 
 
-		if (quanbuxinxi.name == "回合+即时")
+		if (currentScene.name == "回合+即时")
 		{
 			if (GameObject.Find("Canvas").transform.Find("失败胜利结算面板").gameObject.activeSelf == false)
 			{
