@@ -102,54 +102,54 @@ public class 英雄xml : MonoBehaviour
             name.InnerText = 名字;
             node2.AppendChild(name);
 
-            XmlElement firsr2 = xmlDoc.CreateElement("攻击力");
-            firsr2.InnerText = 攻击力;//数据库属性
-            node2.AppendChild(firsr2);
+            XmlElement 攻击力节点 = xmlDoc.CreateElement("攻击力");
+            攻击力节点.InnerText = 攻击力;//数据库属性
+            node2.AppendChild(攻击力节点);
 
-            XmlElement second2 = xmlDoc.CreateElement("生命值");
-            second2.InnerText = 生命值;//数据库属性
-            node2.AppendChild(second2);
+            XmlElement 生命值节点 = xmlDoc.CreateElement("生命值");
+            生命值节点.InnerText = 生命值;//数据库属性
+            node2.AppendChild(生命值节点);
 
-            XmlElement three2 = xmlDoc.CreateElement("移速");
-            three2.InnerText = 移速;//数据库属性
-            node2.AppendChild(three2);
+            XmlElement 移速节点 = xmlDoc.CreateElement("移速");
+            移速节点.InnerText = 移速;//数据库属性
+            node2.AppendChild(移速节点);
 
-            XmlElement four2 = xmlDoc.CreateElement("攻速");
-            four2.InnerText = 攻速;//数据库属性
-            node2.AppendChild(four2);
+            XmlElement 攻速节点 = xmlDoc.CreateElement("攻速");
+            攻速节点.InnerText = 攻速;//数据库属性
+            node2.AppendChild(攻速节点);
 
-            XmlElement firsr5 = xmlDoc.CreateElement("攻击范围");
-            firsr5.InnerText = 攻击范围;//数据库属性
-            node2.AppendChild(firsr5);
+            XmlElement 攻击范围节点 = xmlDoc.CreateElement("攻击范围");
+            攻击范围节点.InnerText = 攻击范围;//数据库属性
+            node2.AppendChild(攻击范围节点);
 
-            XmlElement bb = xmlDoc.CreateElement("技能类别描述");
-            bb.InnerText = 技能类别描述;//数据库属性
-            node2.AppendChild(bb);
+            XmlElement 技能类别描述节点 = xmlDoc.CreateElement("技能类别描述");
+            技能类别描述节点.InnerText = 技能类别描述;//数据库属性
+            node2.AppendChild(技能类别描述节点);
 
-            XmlElement cc = xmlDoc.CreateElement("品质");
-            cc.InnerText = 品质;//数据库属性
-            node2.AppendChild(cc);
+            XmlElement 品质节点 = xmlDoc.CreateElement("品质");
+            品质节点.InnerText = 品质;//数据库属性
+            node2.AppendChild(品质节点);
 
-            XmlElement dd = xmlDoc.CreateElement("售价");
-            dd.InnerText = 售价;//数据库属性
-            node2.AppendChild(dd);
+            XmlElement 售价节点 = xmlDoc.CreateElement("售价");
+            售价节点.InnerText = 售价;//数据库属性
+            node2.AppendChild(售价节点);
 
-            XmlElement ee = xmlDoc.CreateElement("消耗");
-            ee.InnerText = 消耗;//数据库属性
-            node2.AppendChild(ee);
+            XmlElement 消耗节点 = xmlDoc.CreateElement("消耗");
+            消耗节点.InnerText = 消耗;//数据库属性
+            node2.AppendChild(消耗节点);
 
-            XmlElement ff = xmlDoc.CreateElement("护甲");
-            ff.InnerText = 护甲;//数据库属性
-            node2.AppendChild(ff);
+            XmlElement 护甲节点 = xmlDoc.CreateElement("护甲");
+            护甲节点.InnerText = 护甲;//数据库属性
+            node2.AppendChild(护甲节点);
 
-            XmlElement gg = xmlDoc.CreateElement("父物体");
-            gg.InnerText = "";//数据库属性
-            node2.AppendChild(gg);
+            XmlElement 父物体节点 = xmlDoc.CreateElement("父物体");
+            父物体节点.InnerText = "";//数据库属性
+            node2.AppendChild(父物体节点);
 
-            XmlElement weapon = xmlDoc.CreateElement("生命偷取");
-            weapon.InnerText = 生命偷取;//数据库属性
+            XmlElement 生命偷取节点 = xmlDoc.CreateElement("生命偷取");
+            生命偷取节点.InnerText = 生命偷取;//数据库属性
 
-            node2.AppendChild(weapon);
+            node2.AppendChild(生命偷取节点);
 
             node1.AppendChild(node2);//添加节点
             xmlDoc.AppendChild(node1);//添加
