@@ -585,18 +585,18 @@ public class 技能 : MonoBehaviour
             {
                 if (Vector3.Distance(transform.position, 选择攻击对象.transform.position) > 0.5)
                 {
-                    Vector3 vector3;
+                    Vector3 瞬移位置;
                     if (Random.Range(0, 2) == 0)
                     {
-                        vector3 = new Vector3(选择攻击对象.transform.position.x,
+                        瞬移位置 = new Vector3(选择攻击对象.transform.position.x,
                         选择攻击对象.transform.position.y, 选择攻击对象.transform.position.z + 2);
                     }
                     else
                     {
-                        vector3 = new Vector3(选择攻击对象.transform.position.x,
+                        瞬移位置 = new Vector3(选择攻击对象.transform.position.x,
                         选择攻击对象.transform.position.y, 选择攻击对象.transform.position.z - 2);
                     }
-                    自动寻路.Warp(vector3);
+                    自动寻路.Warp(瞬移位置);
                 }
                 开关2 = true;
             }
@@ -669,17 +669,17 @@ public class 技能 : MonoBehaviour
             {
                 if (Vector3.Distance(transform.position, 选择攻击对象.transform.position) > 0.5)
                     {
-                        Vector3 vector3;
+                        Vector3 瞬移位置;
                         if(Random.Range(0,2)==0)
                         {
-                            vector3=new Vector3(选择攻击对象.transform.position.x,
+                            瞬移位置=new Vector3(选择攻击对象.transform.position.x,
                              选择攻击对象.transform.position.y, 选择攻击对象.transform.position.z + 2);
                         }
                         else{
-                             vector3=new Vector3(选择攻击对象.transform.position.x,
+                             瞬移位置=new Vector3(选择攻击对象.transform.position.x,
                              选择攻击对象.transform.position.y, 选择攻击对象.transform.position.z - 2);
                         }
-                        自动寻路.Warp(vector3);
+                        自动寻路.Warp(瞬移位置);
                     }
             }
             开关2 = true;

@@ -25,33 +25,33 @@ public class 胜利奖励 : MonoBehaviour
 
     private void Start()
     {
-        int num = UnityEngine.Random.Range(1,101);
+        int 卡牌随机数 = UnityEngine.Random.Range(1,101);
         float 普通爆率 = GameObject.Find("当前爆率").GetComponent<当前爆率>().当前普通爆率;
         float 稀有爆率 = GameObject.Find("当前爆率").GetComponent<当前爆率>().当前稀有爆率;
         float 史诗爆率 = GameObject.Find("当前爆率").GetComponent<当前爆率>().当前史诗爆率;
         float 传说爆率 = GameObject.Find("当前爆率").GetComponent<当前爆率>().当前传说爆率;
 
         var json = (TextAsset)Resources.Load("敌方数据");
-        JArray array = JArray.Parse(json.text);
+        JArray 英雄数据 = JArray.Parse(json.text);
 
 
 
         for (int i = 0; i < 31; i++)
         {
-            品质数组[i] = array[i]["品质"].ToString();
+            品质数组[i] = 英雄数据[i]["品质"].ToString();
             if (品质数组[i] != null && 品质数组[i] == "普通")
             {
-                普通卡牌数组[a] = Convert.ToInt32(array[i]["id"]);
+                普通卡牌数组[a] = Convert.ToInt32(英雄数据[i]["id"]);
                 a++;
             }
         }
 
         for (int i = 0; i < 31; i++)
         {
-            品质数组[i] = array[i]["品质"].ToString();
+            品质数组[i] = 英雄数据[i]["品质"].ToString();
             if (品质数组[i] != null && 品质数组[i] == "稀有")
             {
-                稀有卡牌数组[b] = Convert.ToInt32(array[i]["id"]);
+                稀有卡牌数组[b] = Convert.ToInt32(英雄数据[i]["id"]);
                 b++;
             }
         }
@@ -59,43 +59,43 @@ public class 胜利奖励 : MonoBehaviour
 
         for (int i = 0; i < 31; i++)
         {
-            品质数组[i] = array[i]["品质"].ToString();
+            品质数组[i] = 英雄数据[i]["品质"].ToString();
             if (品质数组[i] != null && 品质数组[i] == "史诗")
             {
-                史诗卡牌数组[c] = Convert.ToInt32(array[i]["id"]);
+                史诗卡牌数组[c] = Convert.ToInt32(英雄数据[i]["id"]);
                 c++;
             }
         }
 
         for (int i = 0; i < 31; i++)
         {
-            品质数组[i] = array[i]["品质"].ToString();
+            品质数组[i] = 英雄数据[i]["品质"].ToString();
             if (品质数组[i] != null && 品质数组[i] == "传说")
             {
-                传说卡牌数组[d] = Convert.ToInt32(array[i]["id"]);
+                传说卡牌数组[d] = Convert.ToInt32(英雄数据[i]["id"]);
                 d++;
             }
         }
 
-        if (num <= 普通爆率)
+        if (卡牌随机数 <= 普通爆率)
         {
             int 奖励 = UnityEngine.Random.Range(0, a);
             奖励图片.sprite = Resources.Load("HERO (" + 普通卡牌数组[奖励].ToString() + ")", typeof(Sprite)) as Sprite;
             品质提示.text = "普通";
         }
-        else if (num > 普通爆率 && num <= 普通爆率 + 稀有爆率)
+        else if (卡牌随机数 > 普通爆率 && 卡牌随机数 <= 普通爆率 + 稀有爆率)
         {
             int 奖励 = UnityEngine.Random.Range(0, b);
             奖励图片.sprite = Resources.Load("HERO (" + 稀有卡牌数组[奖励].ToString() + ")", typeof(Sprite)) as Sprite;
             品质提示.text = "稀有";
         }
-        else if (num <= 普通爆率 + 稀有爆率 + 史诗爆率 && num > 普通爆率 + 稀有爆率)
+        else if (卡牌随机数 <= 普通爆率 + 稀有爆率 + 史诗爆率 && 卡牌随机数 > 普通爆率 + 稀有爆率)
         {
             int 奖励 = UnityEngine.Random.Range(0, c);
             奖励图片.sprite = Resources.Load("HERO (" + 史诗卡牌数组[奖励].ToString() + ")", typeof(Sprite)) as Sprite;
             品质提示.text = "史诗";
         }
-        else if (num <= 普通爆率 + 稀有爆率 + 史诗爆率 + 传说爆率 && num > 普通爆率 + 稀有爆率 + 史诗爆率)
+        else if (卡牌随机数 <= 普通爆率 + 稀有爆率 + 史诗爆率 + 传说爆率 && 卡牌随机数 > 普通爆率 + 稀有爆率 + 史诗爆率)
         {
             int 奖励 = UnityEngine.Random.Range(0, d);
             奖励图片.sprite = Resources.Load("HERO (" + 传说卡牌数组[奖励].ToString() + ")", typeof(Sprite)) as Sprite;

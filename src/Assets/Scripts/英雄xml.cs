@@ -339,7 +339,7 @@ public class 英雄xml : MonoBehaviour
     {
         var json = (TextAsset)Resources.Load("敌方数据");
         z = 0;
-        Newtonsoft.Json.Linq.JArray array2 = Newtonsoft.Json.Linq.JArray.Parse(json.text);
+        Newtonsoft.Json.Linq.JArray 英雄数据 = Newtonsoft.Json.Linq.JArray.Parse(json.text);
 
         if (File.Exists(filePath))
         {
@@ -350,9 +350,9 @@ public class 英雄xml : MonoBehaviour
             XmlNodeList childNodeList = xmldoc.SelectSingleNode("a").ChildNodes; //读取节点
             for (int i = 0; i < childNodeList.Count; i++)
             {
-                for (int a = 0; a < array2.Count; a++)
+                for (int a = 0; a < 英雄数据.Count; a++)
                 {
-                    if (childNodeList[i].SelectSingleNode("名字").InnerText == (string)array2[a]["名字"])
+                    if (childNodeList[i].SelectSingleNode("名字").InnerText == (string)英雄数据[a]["名字"])
                     {
                         array[z] = a;
                         z++;
