@@ -13,13 +13,11 @@ public class 图文弹幕 : MonoBehaviour
         //赋值父物体
         transform.SetParent(GameObject.Find("Canvas").transform);
         transform.SetAsFirstSibling();//始终位于画布最下层
-        int i = Random.Range(-400, 400);
-        transform.localPosition=new Vector3(900,i,0);
+        transform.localPosition=new Vector3(900,Random.Range(-400, 400),0);
 
         GetComponent<Image>().sprite = Resources.Load(gameObject.name,typeof(Sprite)) as Sprite;
         transform.Find("弹幕").GetComponent<Text>().text = 弹幕内容;
-        Vector3 tmp = new Vector3(1, 1, 1);
-        transform.localScale = tmp;
+        transform.localScale = new Vector3(1, 1, 1);
     }
 
     // Update is called once per frame

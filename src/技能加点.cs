@@ -285,8 +285,7 @@ public class 技能加点 : MonoBehaviour
 
             Canvas_英雄xml = Canvas.GetComponent<英雄xml>();
 
-            var end = ((TextAsset)Resources.Load("敌方数据")).text;
-            ints = JArray.Parse(end);
+            ints = JArray.Parse(((TextAsset)Resources.Load("敌方数据")).text);
 
             总共可用技能点奖励 = PlayerPrefs.GetInt("总共技能点奖励");
             总共技能点奖励.text = "技能点：" + 总共可用技能点奖励.ToString();

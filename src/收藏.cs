@@ -77,8 +77,7 @@ public class 收藏 : MonoBehaviour
         奖励 = int.Parse(PlayerPrefs.GetString("奖励编号"));
         if (奖励 >= 0)
         {
-            var a = ((TextAsset)Resources.Load("敌方数据")).text;
-            JArray ints = JArray.Parse(a);
+            JArray ints = JArray.Parse(((TextAsset)Resources.Load("敌方数据")).text);
             for (int i = 0; i < ints.Count; i++)
             {
                 if (i == 奖励)
@@ -197,14 +196,14 @@ public class 收藏 : MonoBehaviour
 
     public string 反父物体xml()
     {
-        return GameObject.Find("Canvas").GetComponent<英雄xml>().读父物体((英雄实例.name.Replace("Image", "")).ToString());
+        return GameObject.Find("Canvas").GetComponent<英雄xml>().读父物体(英雄实例.name.Replace("Image", ""));
     }
 
     public void 读档()
     {
-        if (GameObject.Find("Canvas").GetComponent<英雄xml>().读父物体((英雄实例.name.Replace("Image", "")).ToString()) != "")
+        if (GameObject.Find("Canvas").GetComponent<英雄xml>().读父物体(英雄实例.name.Replace("Image", "")) != "")
         {
-            英雄实例.transform.SetParent(GameObject.Find(GameObject.Find("Canvas").GetComponent<英雄xml>().读父物体((英雄实例.name.Replace("Image", "")).ToString())).transform);//UI下，必须找到活动物体活着的字符名字                       
+            英雄实例.transform.SetParent(GameObject.Find(GameObject.Find("Canvas").GetComponent<英雄xml>().读父物体(英雄实例.name.Replace("Image", ""))).transform);//UI下，必须找到活动物体活着的字符名字                       
         }
     }
 

@@ -146,7 +146,7 @@ public class 塔基本移动技能等 : MonoBehaviour
 				{
 					if (攻速时间 > 攻速)
 					{
-						GameObject 子弹 = Instantiate(攻击特效, transform.parent.gameObject.transform.position, 攻击特效.transform.rotation) as GameObject;
+						GameObject 子弹 = Instantiate(攻击特效, transform.parent.gameObject.transform.position, 攻击特效.transform.rotation);
 						子弹.transform.SetParent(transform.parent);
 						攻速时间 = 0;
 						指导弹道攻击对象 = other.gameObject;
@@ -163,7 +163,7 @@ public class 塔基本移动技能等 : MonoBehaviour
 				{
 					if (攻速时间 > 攻速)
 					{
-						GameObject 子弹 = Instantiate(攻击特效, transform.parent.gameObject.transform.position, 攻击特效.transform.rotation) as GameObject;
+						GameObject 子弹 = Instantiate(攻击特效, transform.parent.gameObject.transform.position, 攻击特效.transform.rotation);
 						子弹.transform.SetParent(transform.parent);
 						攻速时间 = 0;
 						指导弹道攻击对象 = other.gameObject;

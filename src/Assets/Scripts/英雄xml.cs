@@ -90,7 +90,7 @@ public class 英雄xml : MonoBehaviour
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
             xmlDoc.Load(filePath);
-            XmlNode node1 = (XmlNode)xmlDoc.SelectSingleNode("a");
+            XmlNode node1 = xmlDoc.SelectSingleNode("a");
 
             XmlElement node2 = xmlDoc.CreateElement("e");
 
