@@ -4,7 +4,7 @@ using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 
-// The overworld (SampleScene): jobs 1–3, 5 and 7–15 of shared/JOBS.md, typed as a player would.
+// The overworld (SampleScene), typed as a player would.
 public class 大地图测试
 {
     static readonly string[] 色带 = { "RGBA(1, 1, 1, 1)", "RGBA(0, 0, 1, 1)", "RGBA(1, 0.92, 0.016, 1)", "RGBA(1, 0, 0, 1)", "RGBA(0, 0, 0, 1)" };

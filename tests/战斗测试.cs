@@ -4,7 +4,8 @@ using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
 
-// The battles: jobs 4, 6 and 16–24 of shared/JOBS.md, typed as a player would. With seed 2 the second
+// The battles (NEW_FN and 回合+即时) and what they feed on the map (level, drop rates), typed as a player
+// would. With seed 2 the second
 // 女NPC2 is level 1 (NEW_FN) and the fourth NPC level 7 (回合+即时); with seed 57 the first 女NPC1 is
 // level 7 and the first 女NPC2 level 20.
 public class 战斗测试
