@@ -54,10 +54,10 @@ public class 显示详细信息 : MonoBehaviour
                 Debug.DrawLine(ray.origin, hit.point);//划线                
 
                 //取得射线撞到的Object对象
-                GameObject cubeHit = hit.collider.gameObject;
+                GameObject 击中英雄 = hit.collider.gameObject;
 
-                Debug.Log(cubeHit.name);
-                if (cubeHit.tag == "战斗区域1英雄" || cubeHit.tag == "战斗区域2英雄" || cubeHit.tag == "战斗区域3英雄" || cubeHit.tag == "友方英雄")
+                Debug.Log(击中英雄.name);
+                if (击中英雄.tag == "战斗区域1英雄" || 击中英雄.tag == "战斗区域2英雄" || 击中英雄.tag == "战斗区域3英雄" || 击中英雄.tag == "友方英雄")
                 {
                     if (Camera_Fight.当前选择英雄 != null)
                     {
@@ -65,18 +65,18 @@ public class 显示详细信息 : MonoBehaviour
                         Camera_Fight.当前英雄预制体 = null;
                     }
 
-                    当前选择英雄招募消耗 = (Canvas_英雄xml.读取xml属性(int.Parse(cubeHit.name.Replace("Image", "").Replace("(Clone)", ""))))[0];
-                    当前选择英雄名字 = (Canvas_英雄xml.读取xml属性(int.Parse(cubeHit.name.Replace("Image", "").Replace("(Clone)", ""))))[1];
-                    当前选择英雄攻击力 = (Canvas_英雄xml.读取xml属性(int.Parse(cubeHit.name.Replace("Image", "").Replace("(Clone)", ""))))[2];
-                    当前选择英雄生命值 = (Canvas_英雄xml.读取xml属性(int.Parse(cubeHit.name.Replace("Image", "").Replace("(Clone)", ""))))[3];
-                    当前选择英雄移速 = (Canvas_英雄xml.读取xml属性(int.Parse(cubeHit.name.Replace("Image", "").Replace("(Clone)", ""))))[4];
-                    当前选择英雄攻速 = (Canvas_英雄xml.读取xml属性(int.Parse(cubeHit.name.Replace("Image", "").Replace("(Clone)", ""))))[5];
-                    当前选择英雄攻击范围 = (Canvas_英雄xml.读取xml属性(int.Parse(cubeHit.name.Replace("Image", "").Replace("(Clone)", ""))))[6];
-                    当前选择英雄技能类别描述 = (Canvas_英雄xml.读取xml属性(int.Parse(cubeHit.name.Replace("Image", "").Replace("(Clone)", ""))))[7];
-                    当前选择英雄品质 = (Canvas_英雄xml.读取xml属性(int.Parse(cubeHit.name.Replace("Image", "").Replace("(Clone)", ""))))[8];
-                    当前选择英雄售价 = (Canvas_英雄xml.读取xml属性(int.Parse(cubeHit.name.Replace("Image", "").Replace("(Clone)", ""))))[9];
-                    当前选择英雄护甲 = (Canvas_英雄xml.读取xml属性(int.Parse(cubeHit.name.Replace("Image", "").Replace("(Clone)", ""))))[10];
-                    当前选择英雄生命偷取 = (Canvas_英雄xml.读取xml属性(int.Parse(cubeHit.name.Replace("Image", "").Replace("(Clone)", ""))))[11];
+                    当前选择英雄招募消耗 = (Canvas_英雄xml.读取xml属性(int.Parse(击中英雄.name.Replace("Image", "").Replace("(Clone)", ""))))[0];
+                    当前选择英雄名字 = (Canvas_英雄xml.读取xml属性(int.Parse(击中英雄.name.Replace("Image", "").Replace("(Clone)", ""))))[1];
+                    当前选择英雄攻击力 = (Canvas_英雄xml.读取xml属性(int.Parse(击中英雄.name.Replace("Image", "").Replace("(Clone)", ""))))[2];
+                    当前选择英雄生命值 = (Canvas_英雄xml.读取xml属性(int.Parse(击中英雄.name.Replace("Image", "").Replace("(Clone)", ""))))[3];
+                    当前选择英雄移速 = (Canvas_英雄xml.读取xml属性(int.Parse(击中英雄.name.Replace("Image", "").Replace("(Clone)", ""))))[4];
+                    当前选择英雄攻速 = (Canvas_英雄xml.读取xml属性(int.Parse(击中英雄.name.Replace("Image", "").Replace("(Clone)", ""))))[5];
+                    当前选择英雄攻击范围 = (Canvas_英雄xml.读取xml属性(int.Parse(击中英雄.name.Replace("Image", "").Replace("(Clone)", ""))))[6];
+                    当前选择英雄技能类别描述 = (Canvas_英雄xml.读取xml属性(int.Parse(击中英雄.name.Replace("Image", "").Replace("(Clone)", ""))))[7];
+                    当前选择英雄品质 = (Canvas_英雄xml.读取xml属性(int.Parse(击中英雄.name.Replace("Image", "").Replace("(Clone)", ""))))[8];
+                    当前选择英雄售价 = (Canvas_英雄xml.读取xml属性(int.Parse(击中英雄.name.Replace("Image", "").Replace("(Clone)", ""))))[9];
+                    当前选择英雄护甲 = (Canvas_英雄xml.读取xml属性(int.Parse(击中英雄.name.Replace("Image", "").Replace("(Clone)", ""))))[10];
+                    当前选择英雄生命偷取 = (Canvas_英雄xml.读取xml属性(int.Parse(击中英雄.name.Replace("Image", "").Replace("(Clone)", ""))))[11];
 
                     提示框_Text.text =
                     "英雄招募消耗：" + 当前选择英雄招募消耗 +
@@ -93,7 +93,7 @@ public class 显示详细信息 : MonoBehaviour
                     "\n护甲：" + 当前选择英雄护甲;
                     return;
                 }
-                else if (cubeHit.tag == "敌方战斗区域1英雄" || cubeHit.tag == "敌方战斗区域2英雄" || cubeHit.tag == "敌方战斗区域3英雄")
+                else if (击中英雄.tag == "敌方战斗区域1英雄" || 击中英雄.tag == "敌方战斗区域2英雄" || 击中英雄.tag == "敌方战斗区域3英雄")
                 {
 
                     if (Camera_Fight.当前选择英雄 != null)
@@ -102,7 +102,7 @@ public class 显示详细信息 : MonoBehaviour
                         Camera_Fight.当前英雄预制体 = null;
                     }
 
-                    int 索引值 = int.Parse(cubeHit.GetComponent<SpriteRenderer>().sprite.name.Replace("HERO (", "").Replace(")", ""));
+                    int 索引值 = int.Parse(击中英雄.GetComponent<SpriteRenderer>().sprite.name.Replace("HERO (", "").Replace(")", ""));
                     JArray 英雄数据 = JArray.Parse(((TextAsset)Resources.Load("敌方数据")).text);
                     for (int n = 0; n < 英雄数据.Count; n++)
                     {
